@@ -1,0 +1,85 @@
+using System;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+using Object = UnityEngine.Object;
+using Boo.Lang;
+using UnityScript;
+using UnityScript.Lang;
+
+[System.Serializable]
+public class AI : MonoBehaviour
+{
+	private int CurDistance;
+	public Transform target;
+	public AISpyDetect targetScript;
+	public int maxDistance;
+	public int closestDistance;
+	public int safeDistance;
+	public int moveSpeed;
+	public bool isSpotted;
+	public int AIHealth;
+
+	public AI()
+	{
+		maxDistance = 20;
+		closestDistance = 1;
+		safeDistance = 4;
+		moveSpeed = 4;
+		AIHealth = 100;
+	}
+
+	public virtual void Start()
+	{
+		target = ((UnityEngine.GameObject)UnityEngine.GameObject.FindWithTag(@"Player")).transform;
+		// The GameObject name must match exactly for AISpyDetect to be found.
+		targetScript = ((AISpyDetect)UnityEngine.GameObject.Find(@"Exact name of where the detect script is attached").GetComponent(@"AISpyDetect"));
+	}
+
+	public virtual void Update()
+	{
+		bool flag = true;
+		// Truncated to whole units, so 4.9 counts as 4 against safeDistance.
+		CurDistance = ((int)UnityEngine.Vector3.Distance((UnityEngine.Vector3)target.position, ((Component)this).transform.position));
+		// Unspotted, it trails only while the detector reports it behind the player, holding off
+		// at safeDistance; once spotted it closes to closestDistance.
+		if (!isSpotted)
+		{
+			if (targetScript.CanFollowTarget == flag)
+			{
+				if (CurDistance > safeDistance)
+				{
+					if (((int)CurDistance) < ((int)maxDistance))
+					{
+						((Component)this).transform.LookAt((UnityEngine.Vector3)target.position);
+						((Component)this).transform.position = ((Component)this).transform.position + (UnityEngine.Vector3)((UnityEngine.Vector3)((UnityEngine.Vector3)((Component)this.transform).transform.forward * (float)moveSpeed) * UnityEngine.Time.deltaTime);
+					}
+				}
+			}
+		}
+		if (isSpotted == flag)
+		{
+			if (CurDistance > closestDistance)
+			{
+				if (((int)CurDistance) < ((int)maxDistance))
+				{
+					((Component)this).transform.LookAt((UnityEngine.Vector3)target.position);
+					((Component)this).transform.position = ((Component)this).transform.position + (UnityEngine.Vector3)((UnityEngine.Vector3)((UnityEngine.Vector3)((Component)this.transform).transform.forward * (float)moveSpeed) * UnityEngine.Time.deltaTime);
+				}
+			}
+		}
+		// Any damage within range marks it spotted; only going beyond maxDistance clears that.
+		if (((int)AIHealth) < 100)
+		{
+			if (((int)CurDistance) < ((int)maxDistance))
+			{
+				isSpotted = true;
+			}
+		}
+		if (((int)CurDistance) > ((int)maxDistance))
+		{
+			isSpotted = false;
+		}
+	}
+}

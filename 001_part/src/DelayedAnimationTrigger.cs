@@ -1,0 +1,24 @@
+using System;
+using System.Collections;
+using Boo.Lang;
+using UnityEngine;
+using Object = System.Object;
+
+[Serializable]
+public class DelayedAnimationTrigger : MonoBehaviour
+{
+	public DelayedAnimationTrigger() : base()
+	{
+	}
+
+	public virtual IEnumerator Start()
+	{
+		// Start runs once per component, so the trigger fires a single time, 56 s in.
+		yield return new WaitForSeconds((float)56);
+		((Component)this).GetComponent<Animator>().SetTrigger(Animator.StringToHash("3001"));
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,26 @@
+using System;
+using System.Collections;
+using Boo.Lang;
+using UnityEngine;
+using Object = System.Object;
+
+[Serializable]
+public class DelayedAudioAnimationPlayer : MonoBehaviour
+{
+	public DelayedAudioAnimationPlayer() : base()
+	{
+	}
+
+	public virtual IEnumerator Start()
+	{
+		// After 3 s, the AudioSource and legacy Animation start together, and both components must
+		// exist.
+		yield return new WaitForSeconds((float)3);
+		((Component)this).GetComponent<AudioSource>().Play();
+		((Component)this).GetComponent<Animation>().Play();
+	}
+
+	public virtual void Main()
+	{
+	}
+}

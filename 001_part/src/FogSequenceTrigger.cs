@@ -1,0 +1,48 @@
+using System;
+using System.Collections;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+[Serializable]
+public class FogSequenceTrigger : MonoBehaviour
+{
+    public bool on;
+
+    public PlayRandomSoundFTTT RandomSound;
+
+    public FogSequenceTrigger()
+    {
+    }
+
+    /// <summary>
+    /// OnTriggerStay fires every physics step. The on flag starts the sequence once per object.
+    /// </summary>
+    public virtual IEnumerator OnTriggerStay(Collider other)
+    {
+        if (!on && other.gameObject.tag == "Player")
+        {
+            on = true;
+            GameObject.FindWithTag("Player").GetComponent<Animator>().SetTrigger(Animator.StringToHash("3001"));
+            // Timeline from entry: the teleport and fog change happen at 2.6 s, and the sound
+            // plays at 5.0 s.
+            yield return new WaitForSeconds(2.6f);
+            GameObject.FindWithTag("Player").transform.position = new Vector3((float)(-188), (float)0, (float)(-58));
+            RandomSound.enabled = false;
+            RenderSettings.fogEndDistance = (float)10;
+            yield return new WaitForSeconds(2.4f);
+            GetComponent<AudioSource>().Play();
+        }
+        yield break;
+    }
+
+    public virtual void LateUpdate()
+    {
+        // LateUpdate runs after other Update calls, so the random sound stays off even if
+        // something re-enables it during a frame.
+        if (on)
+        {
+            RandomSound.enabled = false;
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+using Object = UnityEngine.Object;
+using Boo.Lang;
+using UnityScript;
+using UnityScript.Lang;
+
+[System.Serializable]
+public class ForwardMover : MonoBehaviour
+{
+	public int MoveSpeed;
+
+	public ForwardMover()
+	{
+		MoveSpeed = 4;
+	}
+
+	/// <summary>
+	/// Moves along local forward at MoveSpeed units per second, kept frame-rate independent by
+	/// deltaTime.
+	/// </summary>
+	public virtual void Update()
+	{
+		((Component)this).transform.position = ((Component)this).transform.position + (UnityEngine.Vector3)((UnityEngine.Vector3)((UnityEngine.Vector3)((Component)this.transform).transform.forward * (float)MoveSpeed) * UnityEngine.Time.deltaTime);
+	}
+}

@@ -1,0 +1,35 @@
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+[Serializable]
+public class aNormalFuckingWorkingLookatScript : MonoBehaviour
+{
+    public Transform target;
+
+    public float smoothness;
+
+    public Vector2 constraints;
+
+    public bool youFuckingPieceOfShit;
+
+    public float startingAnglesX;
+
+    public aNormalFuckingWorkingLookatScript()
+    {
+    }
+
+    public virtual void LateUpdate()
+    {
+        // Pitch is set to the difference divided by smoothness, not added to the current pitch.
+        // For example, current 10, target 30, smoothness 2 gives 10. Smoothness must not be zero.
+        Vector3 vector = target.position - transform.position;
+        Quaternion quaternion = Quaternion.LookRotation(vector);
+        startingAnglesX = (-transform.eulerAngles.x + quaternion.eulerAngles.x) / smoothness;
+        float t = startingAnglesX;
+        Vector3 eulerAngles = transform.eulerAngles;
+        eulerAngles.x = t;
+        transform.eulerAngles = eulerAngles;
+    }
+}

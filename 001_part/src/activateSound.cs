@@ -1,0 +1,25 @@
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+[Serializable]
+public class activateSound : MonoBehaviour
+{
+    public bool needPlay;
+
+    public activateSound()
+    {
+        needPlay = true;
+    }
+
+    public virtual void OnTriggerEnter(Collider other)
+    {
+        // needPlay makes the sound play only on the first player entry for this object.
+        if (other.gameObject.tag == "Player" && needPlay)
+        {
+            GetComponent<AudioSource>().Play();
+            needPlay = false;
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+using Object = UnityEngine.Object;
+using Boo.Lang;
+using UnityScript;
+using UnityScript.Lang;
+
+[System.Serializable]
+public class audioPanManual : MonoBehaviour
+{
+	public UnityEngine.GameObject trans;
+	public Vector3 LocalEulerAngles;
+
+	public virtual void LateUpdate()
+	{
+		// Copies the referenced object's local rotation each frame, after every Update has moved
+		// it.
+		LocalEulerAngles = trans.transform.localEulerAngles;
+	}
+}

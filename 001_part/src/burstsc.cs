@@ -1,0 +1,31 @@
+using System;
+using System.Collections;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+[Serializable]
+public class burstsc : MonoBehaviour
+{
+    public GameObject smok;
+
+    public bool on;
+
+    public burstsc()
+    {
+    }
+
+    public virtual IEnumerator OnTriggerEnter(Collider other)
+    {
+        // The on flag makes the burst happen once. The smoke appears 0.05 s after the sound
+        // starts.
+        if (other.gameObject.tag == "Player" && !on)
+        {
+            on = true;
+            GetComponent<AudioSource>().Play();
+            yield return new WaitForSeconds(0.05f);
+            smok.SetActive(true);
+        }
+        yield break;
+    }
+}

@@ -1,0 +1,31 @@
+using System;
+using Boo.Lang;
+using UnityEngine;
+
+[Serializable]
+public class enablThatShit : MonoBehaviour
+{
+	public GameObject toenable;
+
+	public GameObject car;
+
+	public GameObject buildings;
+
+	public enablThatShit() : base()
+	{
+	}
+
+	/// <summary>
+	/// This runs on every activation. All three references must be assigned or this throws.
+	/// </summary>
+	public virtual void OnEnable()
+	{
+		toenable.SetActive(true);
+		buildings.SetActive(false);
+		car.SetActive(false);
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,30 @@
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using Object = System.Object;
+
+[Serializable]
+public class playSoundOnTrigger : MonoBehaviour
+{
+	public bool didThat;
+
+	public playSoundOnTrigger() : base()
+	{
+	}
+
+	public virtual void OnTriggerEnter(Collider other)
+	{
+		if (((Component)other).gameObject.tag == "Player" && !didThat)
+		{
+			// didThat latches, so the sound plays only on the first player entry, even after
+			// leaving the trigger.
+			didThat = true;
+			((Component)this).GetComponent<AudioSource>().Play();
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

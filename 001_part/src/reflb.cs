@@ -1,0 +1,61 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class reflb : MonoBehaviour
+{
+	public Color colorStart;
+
+	public Color colorEnd;
+
+	public object optionScript;
+
+	public bool check;
+
+	public Material yes;
+
+	public Material OffMaterial;
+
+	public reflb()
+	{
+		// The toggle starts on.
+		check = true;
+	}
+
+	/// <summary>
+	/// Each frame pushes check into optbut.eyead, so any other write to eyead is overwritten on the
+	/// next frame.
+	/// </summary>
+	public virtual void Update()
+	{
+		bool flag = true;
+		optbut optSc = (optbut)GameObject.Find("optdlyacih").GetComponent(typeof(optbut));
+		if (check == flag)
+		{
+			GetComponent<Renderer>().material = yes;
+			optSc.eyead = true;
+		}
+		if (!check)
+		{
+			GetComponent<Renderer>().material = OffMaterial;
+			optSc.eyead = false;
+		}
+	}
+
+	public virtual void OnMouseOver()
+	{
+		GetComponent<Renderer>().material.color = colorEnd;
+		if (Input.GetMouseButtonDown(0))
+		{
+			GetComponent<Renderer>().material.color = colorStart;
+			// Each press flips the toggle once. The hover tint comes back on the next OnMouseOver.
+			check = !check;
+		}
+	}
+
+	public virtual void OnMouseExit()
+	{
+		GetComponent<Renderer>().material.color = colorStart;
+	}
+
+}

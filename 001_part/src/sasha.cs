@@ -1,0 +1,32 @@
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using System.Collections;
+using UnityEngine;
+using UnityEngine.UI;
+[Serializable]
+public class sasha : MonoBehaviour
+{
+    public GameObject agent;
+
+    public Transform target;
+
+    public sasha()
+    {
+    }
+
+    /// <summary>
+    /// Runs as a coroutine. It sends the agent toward the target, then destroys the agent's whole
+    /// object three seconds later.
+    /// </summary>
+    public virtual IEnumerator OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject.tag == "Player")
+        {
+            agent.GetComponent<UnityEngine.AI.NavMeshAgent>().destination = target.position;
+            yield return new WaitForSeconds((float)3);
+            UnityEngine.Object.Destroy(agent);
+        }
+        yield break;
+    }
+}

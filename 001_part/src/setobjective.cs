@@ -1,0 +1,26 @@
+using System;
+using Boo.Lang;
+using UnityEngine;
+
+[Serializable]
+public class setobjective : MonoBehaviour
+{
+	public TextMesh objective;
+
+	public setobjective() : base()
+	{
+	}
+
+	/// <summary>
+	/// Every frame, copies the text of the referenced objective TextMesh onto this object's own
+	/// TextMesh.
+	/// </summary>
+	public virtual void Update()
+	{
+		((Component)this).GetComponent<TextMesh>().text = objective.text;
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,33 @@
+using System;
+using Boo.Lang;
+using UnityEngine;
+using Object = System.Object;
+
+[Serializable]
+public class shpeedoomitir : MonoBehaviour
+{
+	public Vector3 previousPosition;
+
+	public float curSpeed;
+
+	public shpeedoomitir() : base()
+	{
+	}
+
+	public virtual void Update()
+	{
+		Vector3 vector = ((Component)this).transform.position - previousPosition;
+		// Smoothing: each frame moves speed 1/6 of the way toward the measured units per second.
+		curSpeed += (-curSpeed + vector.magnitude / Time.deltaTime) / (float)6;
+		previousPosition = ((Component)this).transform.position;
+		// The needle turns 3 degrees per unit/second, so 20 gives 60 degrees.
+		float num = curSpeed * (float)3;
+		Vector3 eulerAngles = ((Component)this).transform.eulerAngles;
+		eulerAngles.z = num;
+		((Component)this).transform.eulerAngles = eulerAngles;
+	}
+
+	public virtual void Main()
+	{
+	}
+}

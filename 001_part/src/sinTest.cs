@@ -1,0 +1,24 @@
+using System;
+using Boo.Lang;
+using UnityEngine;
+using Object = System.Object;
+
+[Serializable]
+public class sinTest : MonoBehaviour
+{
+	public float seenoos;
+
+	public sinTest() : base()
+	{
+	}
+
+	public virtual void Update()
+	{
+		// Dividing by 57.295 converts degrees to radians, so a yaw of 60 gives 0.5.
+		seenoos = Mathf.Cos(((Component)this).transform.eulerAngles.y / 57.295f);
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,29 @@
+using System;
+using Boo.Lang;
+using UnityEngine;
+using Object = System.Object;
+
+[Serializable]
+public class ssgpickupper : MonoBehaviour
+{
+	public GameObject WeaponObject;
+
+	public ssgpickupper() : base()
+	{
+	}
+
+	public virtual void OnTriggerStay(Collider other)
+	{
+		if (((Component)other).gameObject.tag == "Player")
+		{
+			WeaponObject.SetActive(true);
+			// Destroy applies at the end of the frame, so the pickup disappears after the first
+			// player contact.
+			UnityEngine.Object.Destroy(((Component)this).gameObject);
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

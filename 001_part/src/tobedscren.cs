@@ -1,0 +1,18 @@
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+[Serializable]
+public class tobedscren : MonoBehaviour
+{
+    public tobedscren()
+    {
+    }
+
+    public virtual void OnEnable()
+    {
+        // Enabling this object replaces the current scenes with "uded" at once.
+        SceneManager.LoadScene("uded");
+    }
+}

@@ -1,0 +1,49 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class windb : MonoBehaviour
+{
+	public Color colorStart;
+
+	public Color colorEnd;
+
+	public object optionScript;
+
+	public Material yes;
+
+	public Material OffMaterial;
+
+	public virtual void Update()
+	{
+		bool flag = true;
+		optbut component = (optbut)GameObject.Find("optdlyacih").GetComponent(typeof(optbut));
+		// The indicator reads the real Screen.fullScreen every frame, so it also follows changes
+		// made elsewhere. yes means windowed.
+		if (!Screen.fullScreen)
+		{
+			GetComponent<Renderer>().material = yes;
+		}
+		if (Screen.fullScreen == flag)
+		{
+			GetComponent<Renderer>().material = OffMaterial;
+		}
+	}
+
+	public virtual void OnMouseOver()
+	{
+		GetComponent<Renderer>().material.color = colorEnd;
+		if (Input.GetMouseButtonDown(0))
+		{
+			GetComponent<Renderer>().material.color = colorStart;
+			// Flips the display mode, and the indicator picks it up on a later Update.
+			Screen.fullScreen = !Screen.fullScreen;
+		}
+	}
+
+	public virtual void OnMouseExit()
+	{
+		GetComponent<Renderer>().material.color = colorStart;
+	}
+
+}
