@@ -429,6 +429,60 @@ public class documentation : MonoBehaviour
                     PlayerPrefs.SetFloat("doc8601", 0);
                     PlayerPrefs.Save();
                 }
+                if (docL1 && !PlayerPrefs.HasKey("docL1"))
+                {
+
+
+
+                    StartCoroutine(RecordDocument());
+                    PlayerPrefs.SetFloat("docL1", 0);
+                    PlayerPrefs.Save();
+                }
+                if (docL2 && !PlayerPrefs.HasKey("docL2"))
+                {
+
+
+
+                    StartCoroutine(RecordDocument());
+                    PlayerPrefs.SetFloat("docL2", 0);
+                    PlayerPrefs.Save();
+                }
+                if (docL3 && !PlayerPrefs.HasKey("docL3"))
+                {
+
+
+
+                    StartCoroutine(RecordDocument());
+                    PlayerPrefs.SetFloat("docL3", 0);
+                    PlayerPrefs.Save();
+                }
+                if (docL4 && !PlayerPrefs.HasKey("docL4"))
+                {
+
+
+
+                    StartCoroutine(RecordDocument());
+                    PlayerPrefs.SetFloat("docL4", 0);
+                    PlayerPrefs.Save();
+                }
+                if (docL5 && !PlayerPrefs.HasKey("docL5"))
+                {
+
+
+
+                    StartCoroutine(RecordDocument());
+                    PlayerPrefs.SetFloat("docL5", 0);
+                    PlayerPrefs.Save();
+                }
+                if (docL6 && !PlayerPrefs.HasKey("docL6"))
+                {
+
+
+
+                    StartCoroutine(RecordDocument());
+                    PlayerPrefs.SetFloat("docL6", 0);
+                    PlayerPrefs.Save();
+                }
             }
         }
     }
