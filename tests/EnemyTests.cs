@@ -52,8 +52,9 @@ public class EnemyTests : Scene
         var far = statue.transform.position;
         Host.Run(1);
         Assert.True(Vector3.Distance(far, statue.transform.position) > 0.1f);
-        Key("f6");
-        Assert.Equal(statue.transform.position.z, PlayerPrefs.GetFloat("sculpz"), 2);
+        Host.SetKey(KeyCode.F6, true);
+        Host.Frame();
+        Assert.Equal(statue.transform.position.z, PlayerPrefs.GetFloat("sculpz"));
     }
 
     (T guard, GameObject body) Guard<T>(Vector3 at) where T : MonoBehaviour
