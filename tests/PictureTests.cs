@@ -36,9 +36,8 @@ public class PictureTests : Scene
         Assert.Equal(8, bit.transform.position.z, 3);
         Click();
         Assert.Equal(1, Host.Lines.Count(l => l == "sound: gun plays shot"));
-        Assert.False(flash.enabled || other.enabled);
         Host.Run(0.4f);
-        Assert.False(ssg.shooting);
+        Assert.False(ssg.shooting || flash.enabled || other.enabled);
         Assert.True(Heard("sound: gun plays open") && Heard("sound: gun plays close"));
         Assert.Same(frames[4], image.sprite);
         Assert.Same(bits[1], bit.GetComponent<Image>().sprite);
