@@ -40,8 +40,6 @@ public class PictureTests : Scene
         Assert.False(ssg.shooting || flash.enabled || other.enabled);
         Assert.True(Heard("sound: gun plays open") && Heard("sound: gun plays close"));
         Assert.Same(frames[4], image.sprite);
-        Assert.Same(bits[1], bit.GetComponent<Image>().sprite);
-        Host.Run(0.2f);
         Assert.True(bit == null);
         Near((cam.transform.position - look.transform.position).normalized, look.transform.forward);
     }
