@@ -57,7 +57,7 @@ namespace UnityEngine
         public static void SetAxis(string name, float value) => Input.axes[name] = value;
         public static void SetMousePosition(Vector3 position) => Input.mousePosition = position;
 
-        /// <summary>Runs frames for the given game-free time, or until the application quits.</summary>
+        /// <summary>Runs frames of deltaTime for the given seconds, or until the application quits.</summary>
         public static void Run(float seconds, float deltaTime = 1f / 60)
         {
             for (int i = 0; i < Math.Round(seconds / deltaTime) && !HasQuit; i++) Frame(deltaTime);

@@ -175,7 +175,7 @@ public class MenuTests : Scene
     public void Job07_Quality()
     {
         var b = Button();
-        var q = Add<qualityb>(b, q => q.shouldIncreaseLevel = true);
+        var q = Add<qualityb>(b, q => { q.shouldIncreaseLevel = true; q.colorStart = start; q.colorEnd = end; });
         var label = Obj();
         Add<TextMesh>(label);
         Add<displayQua>(label);
@@ -191,6 +191,9 @@ public class MenuTests : Scene
         }
         Click(b);
         Assert.Equal(0, QualitySettings.GetQualityLevel());
+        Assert.Equal(end, Tint(b));
+        LookAway();
+        Assert.Equal(start, Tint(b));
     }
 
     (GameObject width, GameObject height) Fields()
