@@ -106,40 +106,8 @@ public class EnemyTests : Scene
         Assert.True(mtf.noticed);
     }
 
-    [Fact]
-    public void Job36_Ghost()
+    (darkGhostBeh ghost, Renderer model, GameObject view) Ghost()
     {
-        var blinker = Obj("blinker", active: false);
-        var view = Obj("view");
-        var fov = Add<Camera>(view);
-        var zoom = Add<CameraZoom>(view);
-        var colors = Add<ColorCorrectionCurves>(view);
-        var lens = Add<LensAberrations>(view);
-        var ghost = Obj("ghost", at: new Vector3(0, 0, 5));
-        ghost.transform.eulerAngles = new Vector3(0, 180, 0);
-        Sound(ghost);
-        var model = Add<Renderer>(Obj("model"));
-        var g = Add<darkGhostBeh>(ghost, g => { g.blinker = blinker; g.audioSource = Sound(Obj("kill")); g.target = player.transform; g.model = model.gameObject; g.playerCenter = player.transform; g.transformer = ghost.transform; g.theCamera = view; });
-        player.layer = 2;
-        Host.Frame();
-        Assert.True(g.seen && Heard("sound: ghost plays ghost"));
-        Face(180);
-        Assert.False(model.enabled);
-        Assert.True(Heard("sound: kill plays kill"));
-        Host.Run(1);
-        Assert.True(fov.fieldOfView < 55);
-        Assert.InRange(fov.fieldOfView - zoom.hlt, 0, 0.11f);
-        Assert.True(colors.saturation < 1 && lens.distortion.amount < 0 && lens.chromaticAberration.amount > 0);
-        Host.Run(15);
-        Assert.False(Trig(player, "necksnap"));
-        Host.Run(0.3f);
-        Assert.True(Trig(player, "necksnap"));
-    }
-
-    [Fact]
-    public void Job36_GhostKillsOnlyOnALongBlink()
-    {
-        var blinker = Obj("blinker", active: false);
         var view = Obj("view");
         Add<Camera>(view);
         Add<CameraZoom>(view);
@@ -149,15 +117,43 @@ public class EnemyTests : Scene
         ghost.transform.eulerAngles = new Vector3(0, 180, 0);
         Sound(ghost);
         var model = Add<Renderer>(Obj("model"));
-        Add<darkGhostBeh>(ghost, g => { g.blinker = blinker; g.audioSource = Sound(Obj("kill")); g.target = player.transform; g.model = model.gameObject; g.playerCenter = player.transform; g.transformer = ghost.transform; g.theCamera = view; });
         player.layer = 2;
+        var g = Add<darkGhostBeh>(ghost, g => { g.blinker = Obj("blinker", active: false); g.audioSource = Sound(Obj("kill")); g.target = player.transform; g.model = model.gameObject; g.playerCenter = player.transform; g.transformer = ghost.transform; g.theCamera = view; });
+        return (g, model, view);
+    }
+
+    [Fact]
+    public void Job36_Ghost()
+    {
+        var (g, model, view) = Ghost();
         Host.Frame();
-        blinker.SetActive(true);
+        Assert.True(g.seen && Heard("sound: ghost plays ghost"));
+        Face(180);
+        Assert.False(model.enabled);
+        Assert.True(Heard("sound: kill plays kill"));
         Host.Run(1);
-        blinker.SetActive(false);
+        var zoom = view.GetComponent<CameraZoom>();
+        var lens = view.GetComponent<LensAberrations>();
+        Assert.True(view.GetComponent<Camera>().fieldOfView < 55);
+        Assert.InRange(view.GetComponent<Camera>().fieldOfView - zoom.hlt, 0, 0.11f);
+        Assert.True(view.GetComponent<ColorCorrectionCurves>().saturation < 1 && lens.distortion.amount < 0 && lens.chromaticAberration.amount > 0);
+        Host.Run(15);
+        Assert.False(Trig(player, "necksnap"));
+        Host.Run(0.3f);
+        Assert.True(Trig(player, "necksnap"));
+    }
+
+    [Fact]
+    public void Job36_GhostKillsOnlyOnALongBlink()
+    {
+        var (g, model, _) = Ghost();
+        Host.Frame();
+        g.blinker.SetActive(true);
+        Host.Run(1);
+        g.blinker.SetActive(false);
         Host.Run(4);
         Assert.True(model.enabled);
-        blinker.SetActive(true);
+        g.blinker.SetActive(true);
         Host.Run(3.1f);
         Assert.False(model.enabled);
     }
