@@ -14,8 +14,6 @@ static class Program
         return go;
     }
 
-    static T Add<T>(GameObject go) where T : Component => go.AddComponent<T>();
-
     static BoxCollider Box(GameObject go, Vector3 size, bool trigger)
     {
         var box = go.AddComponent<BoxCollider>();
@@ -57,29 +55,29 @@ static class Program
         blinker.SetActive(false);
         Make("objective", Vector3.zero, "Objective").AddComponent<TextMesh>().text = "NONE";
         var camera = Make("camera", new Vector3(0, 1.6f, 0), "MainCamera");
-        Add<Camera>(camera);
+        camera.AddComponent<Camera>();
 
         var statue = Make("173_2", new Vector3(0, 0, 20));
         var model = Make("model", statue.transform.position);
-        Add<Animator>(model);
+        model.AddComponent<Animator>();
         var head = Make("head", statue.transform.position);
-        Add<LookatTarget>(head);
+        head.AddComponent<LookatTarget>();
 
         var player = Make("Player", Vector3.zero, "Player");
-        Add<Rigidbody>(player);
+        player.AddComponent<Rigidbody>();
         Box(player, new Vector3(0.5f, 2, 0.5f), false);
-        Add<Animator>(player);
-        Add<AudioSource>(player);
-        var handler = Add<AnimationHandler1>(player);
+        player.AddComponent<Animator>();
+        player.AddComponent<AudioSource>();
+        var handler = player.AddComponent<AnimationHandler1>();
         handler.sculpt = statue;
         handler.blinker = blinker;
         handler.saveSound = Clip("save");
         head.GetComponent<LookatTarget>().target = player.transform;
 
-        var body = Add<Rigidbody>(statue);
-        var statueSound = Add<AudioSource>(statue);
+        var body = statue.AddComponent<Rigidbody>();
+        var statueSound = statue.AddComponent<AudioSource>();
         statueSound.clip = Clip("scrape");
-        var sculpt = Add<sculpbehaviour>(statue);
+        var sculpt = statue.AddComponent<sculpbehaviour>();
         sculpt.target = player.transform;
         sculpt.Body = body;
         sculpt.audioSource = statueSound;
@@ -92,23 +90,23 @@ static class Program
         prompt.SetActive(false);
         var door = Make("door", new Vector3(0, 0, 5));
         Box(door, new Vector3(3, 2, 2), true);
-        Add<Animator>(door).Play("doorclose");
-        Add<DoorBehaviour>(door).interactor = prompt;
+        door.AddComponent<Animator>().Play("doorclose");
+        door.AddComponent<DoorBehaviour>().interactor = prompt;
 
         var lockedDoor = Make("locked door", new Vector3(6, 0, 5));
         Box(lockedDoor, new Vector3(3, 2, 2), true);
-        Add<Animator>(lockedDoor).Play("doorclose");
-        var czDoor = Add<DoorBehCZ>(lockedDoor);
+        lockedDoor.AddComponent<Animator>().Play("doorclose");
+        var czDoor = lockedDoor.AddComponent<DoorBehCZ>();
         czDoor.interactor = prompt;
         var key = Make("key", new Vector3(3, 0, 8));
         Box(key, new Vector3(1, 2, 1), true);
-        Add<AudioSource>(key).clip = Clip("pickup");
-        var pickup = Add<DoorKeyPickup>(key);
+        key.AddComponent<AudioSource>().clip = Clip("pickup");
+        var pickup = key.AddComponent<DoorKeyPickup>();
         pickup.theScript = czDoor;
         pickup.interactor = prompt;
 
         Make("saver", Vector3.zero, "PieceOfShit");
-        Add<documentation>(Make("document", new Vector3(6, 0, 10))).doc173 = true;
+        Make("document", new Vector3(6, 0, 10)).AddComponent<documentation>().doc173 = true;
 
         Host.Run(0.5f);
         WalkTo(player, new Vector3(0, 0, 5));

@@ -30,12 +30,6 @@ namespace UnityEngine
         readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
         public Color color = Color.white;
         public Texture mainTexture;
-        public Material() { }
-        public Material(Material source)
-        {
-            name = source.name; color = source.color; mainTexture = source.mainTexture;
-            offsets = new Dictionary<string, Vector2>(source.offsets);
-        }
         public Vector2 mainTextureOffset { get => GetTextureOffset("_MainTex"); set => SetTextureOffset("_MainTex", value); }
         public void SetTextureOffset(string name, Vector2 value) => offsets[name] = value;
         public Vector2 GetTextureOffset(string name) => offsets.TryGetValue(name, out var v) ? v : new Vector2(0, 0);
@@ -46,7 +40,7 @@ namespace UnityEngine
     {
         internal Material own;
         public bool enabled = true;
-        public Material material { get => own ??= new Material { name = name }; set => own = value; }
+        public Material material { get => own ??= new Material(); set => own = value; }
     }
 
     public class Camera : Behaviour

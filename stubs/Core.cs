@@ -64,7 +64,6 @@ namespace UnityEngine
             {
                 var cc = (Component)c.MemberwiseClone();
                 if (cc is MonoBehaviour mb) mb.ResetLife();
-                if (cc is Renderer r && r.own != null) r.own = new Material(r.own);
                 copy.Attach(cc);
                 map[c] = cc;
             }
@@ -77,7 +76,7 @@ namespace UnityEngine
         {
             for (; t != null && t != typeof(Object); t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (typeof(Object).IsAssignableFrom(f.FieldType) && f.Name != "<gameObject>k__BackingField") yield return f;
+                    if (typeof(Object).IsAssignableFrom(f.FieldType)) yield return f;
         }
     }
 

@@ -29,7 +29,7 @@ namespace UnityEngine
         /// <summary>Every line the stand-in wrote: sounds, logs, quitting.</summary>
         public static readonly List<string> Lines = new List<string>();
         public static bool HasQuit { get; internal set; }
-        public static int FrameCount { get; private set; }
+        static int frameCount;
         /// <summary>Where PlayerPrefs and Application.persistentDataPath live.</summary>
         public static string DataFolder { get; set; } =
             Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "unity-stand-in");
@@ -39,7 +39,7 @@ namespace UnityEngine
         {
             foreach (var o in objects) { o.destroyed = true; o.components.ForEach(c => c.destroyed = true); }
             objects.Clear(); destroyQueue.Clear(); coroutines.Clear(); loads.Clear(); Lines.Clear();
-            activeScene = sceneName; HasQuit = false; FrameCount = 0; pointed = null;
+            activeScene = sceneName; HasQuit = false; frameCount = 0; pointed = null;
             Time.now = 0; Time.timeScale = 1; Time.deltaTime = 0;
             Input.Reset();
             Screen.width = 1280; Screen.height = 720; Screen.fullScreen = true; Screen.lockCursor = false;
@@ -67,7 +67,7 @@ namespace UnityEngine
         public static void Frame(float deltaTime = 1f / 60)
         {
             inFrame = true;
-            FrameCount++;
+            frameCount++;
             Time.deltaTime = deltaTime * Time.timeScale;
             Time.now += Time.deltaTime;
             foreach (var o in objects.ToArray()) Sync(o);
@@ -84,7 +84,7 @@ namespace UnityEngine
             Point();
             Each("Update");
             foreach (var co in coroutines.ToArray())
-                if (!co.done && co.frame < FrameCount && Time.now + 1e-6 >= co.until) Step(co);
+                if (!co.done && co.frame < frameCount && Time.now + 1e-6 >= co.until) Step(co);
             coroutines.RemoveAll(c => c.done);
             Each("LateUpdate");
             GUI.lastTexture = null;
@@ -200,7 +200,7 @@ namespace UnityEngine
                 if (!co.routine.MoveNext()) { co.done = true; return; }
             }
             catch (Exception ex) { co.done = true; Console.Error.WriteLine(ex); return; }
-            co.frame = FrameCount;
+            co.frame = frameCount;
             co.until = co.routine.Current is WaitForSeconds w ? Time.now + w.seconds : 0;
         }
 
@@ -229,7 +229,6 @@ namespace UnityEngine
         internal static double now;
         public static float deltaTime { get; internal set; }
         public static float timeScale { get; set; } = 1;
-        public static float time => (float)now;
     }
 
     public enum KeyCode { Backspace, F6 }

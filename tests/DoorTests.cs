@@ -5,18 +5,12 @@ using Xunit;
 
 public class DoorTests : Scene
 {
-    readonly GameObject player, prompt;
+    readonly GameObject prompt;
 
     public DoorTests()
     {
         player = Player(new Vector3(0, 0, -10));
         prompt = Obj("prompt", active: false);
-    }
-
-    void Enter(Vector3 at)
-    {
-        player.transform.position = at;
-        Host.Frame();
     }
 
     GameObject Door(Vector3 at, string state = "doorclose")
@@ -61,9 +55,7 @@ public class DoorTests : Scene
         Assert.False(prompt.activeSelf);
 
         anim.Play("doorclose");
-        var npc = Obj("npc", "NPC", new Vector3(0, 0, -10));
-        Add<Rigidbody>(npc);
-        Box(npc, 1, false);
+        var npc = Npc("npc");
         Host.Frame();
         npc.transform.position = Vector3.zero;
         Host.Frame();
@@ -247,7 +239,7 @@ public class DoorTests : Scene
         GameObject objective = null, alex = null;
         leverRDC Lever(float stage)
         {
-            Add<AnimationHandler1>(player, h => { h.stage = stage; h.sculpt = Obj(at: new Vector3(0, 0, 50)); Add<sculpbehaviour>(h.sculpt).enabled = false; h.blinker = Obj(active: false); });
+            Handler(player, stage);
             objective = Objective();
             var lever = Obj("lever");
             Box(lever);

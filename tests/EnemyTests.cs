@@ -9,8 +9,6 @@ using System.Linq;
 
 public class EnemyTests : Scene
 {
-    readonly GameObject player;
-
     public EnemyTests()
     {
         player = Player();
@@ -266,9 +264,7 @@ public class EnemyTests : Scene
         Sound(gate);
         var zap = Add<Animation>(gate);
         var t = Add<teslaScript>(gate, t => { t.shock = Clip("shock"); t.windUp = Clip("windup"); t.powerUp = Clip("powerup"); });
-        var rat = Obj("rat", "NPC", new Vector3(0, 0, -10));
-        Add<Rigidbody>(rat);
-        Box(rat, 1, false);
+        var rat = Npc("rat");
         Host.Frame();
         rat.transform.position = Vector3.zero;
         Host.Frame();

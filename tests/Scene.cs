@@ -52,8 +52,29 @@ public abstract class Scene
         Box(p, 1, false);
         Add<Animator>(p);
         Sound(p);
-        if (handler) Add<AnimationHandler1>(p, h => { h.sculpt = Obj("sculpt", at: at + new Vector3(0, 0, 50)); Add<sculpbehaviour>(h.sculpt).enabled = false; h.blinker = Obj(active: false); });
+        if (handler) Handler(p);
         return p;
+    }
+
+    /// <summary>The player's AnimationHandler1, with a far, idle statue and an inactive blinker.</summary>
+    protected static AnimationHandler1 Handler(GameObject p, float stage = 0) =>
+        Add<AnimationHandler1>(p, h => { h.stage = stage; h.sculpt = Obj("sculpt", at: p.transform.position + new Vector3(0, 0, 50)); Add<sculpbehaviour>(h.sculpt).enabled = false; h.blinker = Obj(active: false); });
+
+    /// <summary>A body tagged NPC, parked away from the triggers.</summary>
+    protected static GameObject Npc(string name)
+    {
+        var npc = Obj(name, "NPC", new Vector3(0, 0, -10));
+        Add<Rigidbody>(npc);
+        Box(npc, 1, false);
+        return npc;
+    }
+
+    protected GameObject player;
+
+    protected void Enter(Vector3 at)
+    {
+        player.transform.position = at;
+        Host.Frame();
     }
 
     protected static GameObject Objective(string text = "NONE")

@@ -6,14 +6,6 @@ using Xunit;
 
 public class StoryTests : Scene
 {
-    GameObject player;
-
-    void Enter(Vector3 at)
-    {
-        player.transform.position = at;
-        Host.Frame();
-    }
-
     GameObject Spot(string name, float x)
     {
         var s = Obj(name, at: new Vector3(x, 0, 0));
@@ -24,10 +16,8 @@ public class StoryTests : Scene
 
     AnimationHandler1 Handler(float stage = 0)
     {
-        player = Player(new Vector3(0, 0, -10), handler: true);
-        var h = player.GetComponent<AnimationHandler1>();
-        h.stage = stage;
-        return h;
+        player = Player(new Vector3(0, 0, -10));
+        return Handler(player, stage);
     }
 
     [Fact]
