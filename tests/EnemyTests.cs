@@ -157,6 +157,19 @@ public class EnemyTests : Scene
     }
 
     [Fact]
+    public void Job36_GhostSeenOnlyWithinItsDistance()
+    {
+        var (g, model, _) = Ghost();
+        Enter(new Vector3(0, 0, -7));
+        Assert.False(g.seen);
+        Enter(new Vector3(0, 0, -1));
+        Assert.True(g.seen && model.enabled);
+        Enter(new Vector3(0, 0, -7));
+        Assert.False(model.enabled);
+        Assert.True(Heard("sound: kill plays kill"));
+    }
+
+    [Fact]
     public void Job37_Watcher()
     {
         var watcher = Obj("watcher", at: new Vector3(0, 0, 30));

@@ -42,7 +42,7 @@ public float distanc = 9;
 			print ("THE GREAT CORN IS HERE TO CHANGE THE BLYAT");
 		}
 
-		float distan = Vector3.Distance (target.position, playerCenter.position);
+		float distan = Vector3.Distance (transform.position, playerCenter.position);
 
 
 
