@@ -125,7 +125,8 @@ namespace UnityEngine
 
 namespace UnityEngine.AI
 {
-    /// <summary>Walks straight toward its destination at speed each physics step and stops there.</summary>
+    /// <summary>Walks straight toward its destination at speed each physics step, turning (yaw only) to
+    /// face its way, and stops there.</summary>
     public class NavMeshAgent : Behaviour
     {
         Vector3? target;
@@ -137,6 +138,7 @@ namespace UnityEngine.AI
             if (target is not Vector3 goal) return;
             var d = goal - transform.position;
             float step = speed * dt;
+            if (step > 0) transform.LookAt(transform.position + new Vector3(d.x, 0, d.z));
             transform.position = d.magnitude <= step ? goal : transform.position + d.normalized * step;
         }
     }

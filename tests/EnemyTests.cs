@@ -96,12 +96,34 @@ public class EnemyTests : Scene
         Assert.True(doctor.noticed && Trig(player, "necksnap"));
 
         var (mtf, _) = Guard<MTFBehaviour>(new Vector3(50, 0, 0));
+        Add<BoxCollider>(Obj("wall", at: new Vector3(50, 0, -3))).size = new Vector3(10, 4, 1);
         player.transform.position = new Vector3(50, 0, -5);
         Host.Run(1);
         Assert.False(mtf.noticed);
         player.GetComponent<Animator>().SetBool("Walking", true);
         Host.Run(1);
         Assert.True(mtf.noticed);
+    }
+
+    [Fact]
+    public void Job35_GuardSeesAheadOfWhereItWalked()
+    {
+        player.layer = 2;
+        player.transform.position = new Vector3(0, 0, -8);
+        var walking = player.GetComponent<Animator>();
+        walking.SetBool("Walking", true);
+        var (doctor, body) = Guard<doctorAI>(Vector3.zero);
+        doctor.hisSpeed = 2;
+        Host.Run(1);
+        Assert.True(doctor.noticed && body.transform.position.z < -0.5f);
+        walking.SetBool("Walking", false);
+        doctor.hisSpeed = 0;
+        player.transform.position = new Vector3(0, 0, -40);
+        Host.Run(9);
+        Assert.False(doctor.noticed);
+        player.transform.position = body.transform.position + new Vector3(0, 0, -15);
+        Host.Frame();
+        Assert.True(doctor.noticed);
     }
 
     (darkGhostBeh ghost, Renderer model, GameObject view) Ghost()
