@@ -17,10 +17,8 @@ namespace UnityEngine
 
     public class BoxCollider : Collider
     {
-        public Vector3 center;
         public Vector3 size = Vector3.one;
-        internal override (Vector3 min, Vector3 max) Bounds =>
-            (transform.position + center - size / 2, transform.position + center + size / 2);
+        internal override (Vector3 min, Vector3 max) Bounds => (transform.position - size / 2, transform.position + size / 2);
     }
 
     /// <summary>Mass 1, no gravity: forces change velocity over the step, torques turn the body.</summary>
