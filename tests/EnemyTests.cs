@@ -208,6 +208,11 @@ public class EnemyTests : Scene
         Near(new Vector3(0, 0, 10), watcher.transform.position);
         Assert.Equal(50, w.health, 0);
         Assert.Equal(1, Host.Lines.Count(l => l == "sound: One shot audio plays sighted"));
+        var wall = Obj("wall", at: new Vector3(0, 0, 5));
+        Box(wall, 4, false);
+        Host.Run(1);
+        Assert.Equal(50, w.health, 0);
+        wall.SetActive(false);
         Host.Run(2.4f);
         Assert.Equal("enzb", SceneManager.GetActiveScene().name);
         Host.Run(0.2f);

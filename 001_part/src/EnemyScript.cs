@@ -178,8 +178,7 @@ public class EnemyScript : MonoBehaviour {
 				{
 					Debug.Log ("Enemy sees " + theHit.collider.gameObject.name);
 
-					if (theHit.collider.gameObject.name == "Player")
-						isVisible = true;
+					isVisible = theHit.collider.gameObject.name == "Player";
 				}
 			}
 			else
