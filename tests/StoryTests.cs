@@ -113,10 +113,15 @@ public class StoryTests : Scene
         var trooger = Obj("trooger", active: false);
         Add<PDExporter>(Spot("out of pd", 100), p => { p.destination = new Vector3(200, 0, 0); p.RandomSound = random; p.THEFUCKINGELEVATORYOUBITCH = lift.transform; p.trooger = trooger; });
         Add<FogSequenceTrigger>(Spot("fog", 300), f => f.RandomSound = random);
+        var errors = new System.IO.StringWriter();
+        var stderr = System.Console.Error;
+        System.Console.SetError(errors);
         Enter(Vector3.zero);
         Host.Frame();
         Near(new Vector3(100, 0, 0), player.transform.position);
         Host.Run(0.6f);
+        System.Console.SetError(stderr);
+        Assert.Equal("", errors.ToString());
         Near(new Vector3(200, 0, 0), player.transform.position);
         Assert.Equal(90, player.transform.eulerAngles.y, 2);
         Host.Run(35.1f);

@@ -17,14 +17,18 @@ public class PDExporter : MonoBehaviour
 
     public GameObject trooger;
 
+    public bool done;
+
     public PDExporter()
     {
     }
 
     public virtual IEnumerator OnTriggerStay(Collider other)
     {
-        if (other.gameObject.tag == "Player")
+        // Only the first stay step runs the sequence; the player stays inside until the teleport.
+        if (other.gameObject.tag == "Player" && !done)
         {
+            done = true;
             GameObject.Find("oldboi").SetActive(false);
             yield return new WaitForSeconds(0.1f);
             // Timeline from entry: the animation starts at 0.1 s and the teleport happens at 0.5
