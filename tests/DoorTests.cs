@@ -216,6 +216,9 @@ public class DoorTests : Scene
         var anim = Add<Animator>(Obj());
         var g = Add<TrayGo>(stop, g => { g.interactor = prompt; g.tray = tray.transform; g.tram = tram; g.anim = anim; g.animc = Add<Animator>(Obj()); g.nextDoor = next; g.muzofon = Sound(Obj("muzofon")); g.brchd = Sound(Obj("brchd")); g.fuckerbitch = text; g.YOUPIECEOFFUCKINGSHIT = Sound(Obj("voice")); g.iSincerelyHopeThatYouWillDieInExtremePainAndSuffering = Add<Animator>(Obj()); });
         Enter(Vector3.zero);
+        // The press starts on a frame with no physics step and is held into the next one.
+        Host.SetButton("Fire1", true);
+        Host.Frame(0);
         Press("Fire1");
         Host.Run(1);
         Assert.Equal(1, g.didthing);

@@ -25,7 +25,7 @@ public class TrayGo : MonoBehaviour
     /// </summary>
     public IEnumerator OnTriggerStay(Collider other)
     {
-        if(other.gameObject.tag == "Player" && Input.GetButtonDown("Fire1") && didthing == 0)
+        if(other.gameObject.tag == "Player" && Input.GetButton("Fire1") && didthing == 0)
         {
             didthing = 1;
             print("yo");
