@@ -143,7 +143,7 @@ public class PictureTests : Scene
     {
         var a = Add<LookAtSomeone>(Obj(), l => l.target = Obj(at: new Vector3(0, 5, 5)).transform);
         var b = Add<helooksatu>(Obj(at: new Vector3(10, 0, 0)), h => h.target = Obj(at: new Vector3(15, 5, 10)).transform);
-        var c = Add<aNormalFuckingWorkingLookatScript>(Obj(at: new Vector3(20, 0, 0)), l => { l.target = Obj(at: new Vector3(20, -10, 10)).transform; l.smoothness = 2; });
+        var c = Add<aNormalFuckingWorkingLookatScript>(Obj(at: new Vector3(20, 0, 0)), l => { l.target = Obj(at: new Vector3(20, 10, 10)).transform; l.smoothness = 2; });
         var turned = Obj();
         turned.transform.localEulerAngles = new Vector3(0, 30, 0);
         var pan = Add<audioPanManual>(Obj(), p => p.trans = turned);
@@ -158,7 +158,7 @@ public class PictureTests : Scene
         }
         Near(new Vector3(0, 5, 5).normalized, a.transform.forward);
         Near(new Vector3(5, 0, 10).normalized, b.transform.forward);
-        Assert.Equal(15, c.transform.eulerAngles.x, 1);
+        Assert.Equal(315, c.transform.eulerAngles.x, 1);
         Near(new Vector3(0, 30, 0), pan.LocalEulerAngles);
         Near(new Vector3(1, 2, 3), mirror.transform.position);
         Assert.Equal(18, needle.transform.eulerAngles.z, 1);

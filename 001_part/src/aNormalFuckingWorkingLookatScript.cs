@@ -22,11 +22,11 @@ public class aNormalFuckingWorkingLookatScript : MonoBehaviour
 
     public virtual void LateUpdate()
     {
-        // Pitch is set to the difference divided by smoothness, not added to the current pitch.
-        // For example, current 10, target 30, smoothness 2 gives 10. Smoothness must not be zero.
+        // Each frame the pitch turns by the shortest difference divided by smoothness. For example,
+        // current 10, target 30, smoothness 2 gives 20. Smoothness must not be zero.
         Vector3 vector = target.position - transform.position;
         Quaternion quaternion = Quaternion.LookRotation(vector);
-        startingAnglesX = (-transform.eulerAngles.x + quaternion.eulerAngles.x) / smoothness;
+        startingAnglesX = transform.eulerAngles.x + Mathf.DeltaAngle(transform.eulerAngles.x, quaternion.eulerAngles.x) / smoothness;
         float t = startingAnglesX;
         Vector3 eulerAngles = transform.eulerAngles;
         eulerAngles.x = t;
