@@ -151,6 +151,9 @@ public class PictureTests : Scene
         var needle = Add<shpeedoomitir>(Obj());
         var sine = Add<sinTest>(Obj());
         sine.transform.eulerAngles = new Vector3(0, 60, 0);
+        Time.timeScale = 0;
+        Host.Frame();
+        Time.timeScale = 1;
         for (int i = 0; i < 120; i++)
         {
             needle.transform.position += new Vector3(0.1f, 0, 0);

@@ -18,7 +18,9 @@ public class shpeedoomitir : MonoBehaviour
 	{
 		Vector3 vector = ((Component)this).transform.position - previousPosition;
 		// Smoothing: each frame moves speed 1/6 of the way toward the measured units per second.
-		curSpeed += (-curSpeed + vector.magnitude / Time.deltaTime) / (float)6;
+		// A paused frame (delta time 0) leaves the speed as it was.
+		if (Time.deltaTime > 0)
+			curSpeed += (-curSpeed + vector.magnitude / Time.deltaTime) / (float)6;
 		previousPosition = ((Component)this).transform.position;
 		// The needle turns 3 degrees per unit/second, so 20 gives 60 degrees.
 		float num = curSpeed * (float)3;
