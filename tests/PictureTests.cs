@@ -217,7 +217,8 @@ public class PictureTests : Scene
         Assert.False(video.enabled || music.enabled);
         Key("o");
         Assert.True(File.Exists(Path.Combine(Host.DataFolder, "dam.save")));
+        screen.transform.position = Vector3.zero;
         Key("p");
-        Assert.Equal(new Vector3(1, 2, 3), (Vector3)SaveData.Load("dam")["Position"]);
+        Near(new Vector3(1, 2, 3), screen.transform.position);
     }
 }

@@ -29,7 +29,8 @@ public class playMinutka : MonoBehaviour
 		}
 		if (Input.GetKeyDown("p"))
 		{
-			SaveData.Load("dam");
+			if (SaveData.Load("dam")["Position"] is Vector3 position)
+				base.transform.position = position;
 		}
 	}
 
