@@ -164,13 +164,27 @@ namespace UnityEngine
         public void Pause() => paused = true;
         public void UnPause() => paused = false;
 
-        public static void PlayClipAtPoint(AudioClip clip, Vector3 position) => Host.Write("sound: One shot audio plays " + clip.name);
+        /// <summary>Plays the clip on a new "One shot audio" object, which is removed when the clip ends.</summary>
+        public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
+        {
+            var source = new GameObject("One shot audio").AddComponent<AudioSource>();
+            source.transform.position = position;
+            source.clip = clip;
+            source.removeWhenDone = true;
+            source.Play();
+        }
+
+        bool removeWhenDone;
 
         internal void Advance(float seconds)
         {
             if (paused) return;
             oneShotLeft -= seconds;
-            if (playing && (position += seconds) >= clip.length) playing = false;
+            if (playing && (position += seconds) >= clip.length)
+            {
+                playing = false;
+                if (removeWhenDone) Destroy(gameObject);
+            }
         }
     }
 

@@ -101,7 +101,7 @@ public class DoorTests : Scene
         Press("Fire1");
         Assert.True(key == null);
         Assert.False(cz.locked || prompt.activeSelf);
-        Assert.True(Heard("sound: key plays key"));
+        Assert.True(Heard("sound: One shot audio plays key") && GameObject.Find("One shot audio").GetComponent<AudioSource>().isPlaying);
         Enter(Vector3.zero);
         Press("Fire1");
         Assert.True(cz.opened);

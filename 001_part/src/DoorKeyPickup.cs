@@ -12,7 +12,8 @@ public class DoorKeyPickup : MonoBehaviour
 		{
 			if(Input.GetButtonDown("Fire1"))
 			{
-				GetComponent<AudioSource>().Play();
+				// The sound plays on its own object, as the key's source goes with the key.
+				AudioSource.PlayClipAtPoint(GetComponent<AudioSource>().clip, transform.position);
 				// Unlocks the door and hides the prompt; destroying the key makes this run only
 				// once.
 				theScript.locked = false;
