@@ -11,6 +11,10 @@ public class bloomb : MonoBehaviour
     public Material yes;
     public Material disabledMaterial;
 
+    // The material last put on the renderer. It is swapped only on a change, so the hover
+    // tint on it stays.
+    private Material shown;
+
 
     /// <summary>
     /// This writes check into the optbut on "optdlyacih" every frame, so that object must exist
@@ -26,7 +30,7 @@ public class bloomb : MonoBehaviour
         {
 
 
-            GetComponent<Renderer>().material = yes;
+            if (shown != yes) GetComponent<Renderer>().material = shown = yes;
 
             scrpt.bloom = true;
 
@@ -36,7 +40,7 @@ public class bloomb : MonoBehaviour
 
 
 
-            GetComponent<Renderer>().material = disabledMaterial;
+            if (shown != disabledMaterial) GetComponent<Renderer>().material = shown = disabledMaterial;
             scrpt.bloom = false;
         }
 

@@ -11,6 +11,10 @@ public class lensabb : MonoBehaviour
     public Material yes;
     public Material disabledMaterial;
 
+    // The material last put on the renderer. It is swapped only on a change, so the hover
+    // tint on it stays.
+    private Material shown;
+
 
 
     /// <summary>
@@ -28,7 +32,7 @@ public class lensabb : MonoBehaviour
 
 
 
-            GetComponent<Renderer>().material = yes;
+            if (shown != yes) GetComponent<Renderer>().material = shown = yes;
 
             scrpt.vignetting = true;
 
@@ -38,7 +42,7 @@ public class lensabb : MonoBehaviour
 
 
 
-            GetComponent<Renderer>().material = disabledMaterial;
+            if (shown != disabledMaterial) GetComponent<Renderer>().material = shown = disabledMaterial;
             scrpt.vignetting = false;
         }
 

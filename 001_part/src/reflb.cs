@@ -16,6 +16,10 @@ public class reflb : MonoBehaviour
 
 	public Material OffMaterial;
 
+	// The material last put on the renderer. It is swapped only on a change, so the hover
+	// tint on it stays.
+	private Material shown;
+
 	public reflb()
 	{
 		// The toggle starts on.
@@ -32,12 +36,12 @@ public class reflb : MonoBehaviour
 		optbut optSc = (optbut)GameObject.Find("optdlyacih").GetComponent(typeof(optbut));
 		if (check == flag)
 		{
-			GetComponent<Renderer>().material = yes;
+			if (shown != yes) GetComponent<Renderer>().material = shown = yes;
 			optSc.eyead = true;
 		}
 		if (!check)
 		{
-			GetComponent<Renderer>().material = OffMaterial;
+			if (shown != OffMaterial) GetComponent<Renderer>().material = shown = OffMaterial;
 			optSc.eyead = false;
 		}
 	}

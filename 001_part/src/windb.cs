@@ -14,6 +14,10 @@ public class windb : MonoBehaviour
 
 	public Material OffMaterial;
 
+	// The material last put on the renderer. It is swapped only on a change, so the hover
+	// tint on it stays.
+	private Material shown;
+
 	public virtual void Update()
 	{
 		bool flag = true;
@@ -22,11 +26,11 @@ public class windb : MonoBehaviour
 		// made elsewhere. yes means windowed.
 		if (!Screen.fullScreen)
 		{
-			GetComponent<Renderer>().material = yes;
+			if (shown != yes) GetComponent<Renderer>().material = shown = yes;
 		}
 		if (Screen.fullScreen == flag)
 		{
-			GetComponent<Renderer>().material = OffMaterial;
+			if (shown != OffMaterial) GetComponent<Renderer>().material = shown = OffMaterial;
 		}
 	}
 
