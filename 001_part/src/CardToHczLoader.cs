@@ -48,7 +48,8 @@ public class CardToHczLoader : MonoBehaviour
         if(other.gameObject.tag == "Player")
         {
             interactor.SetActive(true);
-            if(Input.GetButtonDown("Fire1"))
+            // The load screen shows from the first press, so a later press does not load again.
+            if(Input.GetButtonDown("Fire1") && !loadScreen.activeSelf)
             {
                 // The integer Range excludes the upper bound, so any index is valid. An empty
                 // array leaves nothing to index.

@@ -83,8 +83,8 @@ public class compElev : MonoBehaviour
 }
 if(elevatorMoving)
 {
-// Step is per frame, not scaled by Time.deltaTime; at 60 fps the 10 s ride covers about 90 units.
-var tempY = GameObject.Find("elevoootor").transform.position.y - 0.15f;
+// 9 units a second, so the 10 s ride covers about 90 units at any frame rate.
+var tempY = GameObject.Find("elevoootor").transform.position.y - 9f * Time.deltaTime;
 var pos = GameObject.Find("elevoootor").transform.position;
 var temps = tempY;
 pos.y = temps;
@@ -92,7 +92,7 @@ GameObject.Find("elevoootor").transform.position = pos;
 }
 if(supergo)
 {
-var tempY1 = GameObject.Find("elevoootor").transform.position.y - 0.5f;
+var tempY1 = GameObject.Find("elevoootor").transform.position.y - 30f * Time.deltaTime;
 var pos1 = GameObject.Find("elevoootor").transform.position;
 var temps1 = tempY1;
 pos1.y = temps1;
