@@ -42,6 +42,11 @@ public class PictureTests : Scene
         Assert.Same(frames[4], image.sprite);
         Assert.True(bit == null);
         Near((cam.transform.position - look.transform.position).normalized, look.transform.forward);
+        other.myLayerMask = 1 << 8;
+        other.debris = Obj("chip");
+        other.enabled = true;
+        Host.Frame();
+        Assert.Equal(8, GameObject.Find("chip(Clone)").transform.position.z, 3);
     }
 
     [Fact]

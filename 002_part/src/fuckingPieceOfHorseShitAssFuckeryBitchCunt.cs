@@ -17,9 +17,9 @@ public class fuckingPieceOfHorseShitAssFuckeryBitchCunt : MonoBehaviour
         RaycastHit hit;
         Ray ray = GameObject.FindWithTag("MainCamera").GetComponent<Camera>().ScreenPointToRay(Input.mousePosition);
         ray.direction = forward;
-        // The cast direction comes from forwx and forwz as last set by Update, with no vertical
-        // part; it runs once each time the object is enabled.
-        if (Physics.Raycast(ray.origin, new Vector3(forwx, 0, forwz), out hit, Mathf.Infinity, myLayerMask))
+        // The cast follows the player's forward with no vertical part; it runs once each time the
+        // object is enabled.
+        if (Physics.Raycast(ray.origin, new Vector3(forward.x, 0, forward.z), out hit, Mathf.Infinity, myLayerMask))
         {
             Instantiate(debris, hit.point, transform.rotation);
             Debug.DrawRay(ray.origin, forward, Color.green);
