@@ -139,7 +139,7 @@ namespace UnityEngine
     {
         float vol = 1;
         double position, oneShotLeft;
-        bool playing, paused;
+        bool playing, paused, removeWhenDone;
         public AudioClip clip;
         public float volume { get => vol; set => vol = Mathf.Clamp01(value); }
         public bool isPlaying => enabled && !paused && (playing || oneShotLeft > 0);
@@ -173,8 +173,6 @@ namespace UnityEngine
             source.removeWhenDone = true;
             source.Play();
         }
-
-        bool removeWhenDone;
 
         internal void Advance(float seconds)
         {
