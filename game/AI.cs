@@ -39,14 +39,13 @@ public class AI : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		// Truncated to whole units, so 4.9 counts as 4 against safeDistance.
 		CurDistance = ((int)UnityEngine.Vector3.Distance((UnityEngine.Vector3)target.position, ((Component)this).transform.position));
 		// Unspotted, it trails only while the detector reports it behind the player, holding off
 		// at safeDistance; once spotted it closes to closestDistance.
 		if (!isSpotted)
 		{
-			if (targetScript.CanFollowTarget == flag)
+			if (targetScript.CanFollowTarget)
 			{
 				if (CurDistance > safeDistance)
 				{
@@ -58,7 +57,7 @@ public class AI : MonoBehaviour
 				}
 			}
 		}
-		if (isSpotted == flag)
+		if (isSpotted)
 		{
 			if (CurDistance > closestDistance)
 			{

@@ -61,7 +61,6 @@ public class AnimationHandler1 : MonoBehaviour {
   }
 
   public void Update() {
-    var x = true;
 
     if (Input.GetAxis("Vertical") != 0) // check if person is pressing W or S 
  {
@@ -115,11 +114,11 @@ public class AnimationHandler1 : MonoBehaviour {
     // Closer than 2 units, the neck snap triggers on every frame that the statue is off screen or
     // the blinker is active.
     if (!(distance >= 2)) {
-      if (sculpt.GetComponent<sculpbehaviour>().isOffScreen == x) {
+      if (sculpt.GetComponent<sculpbehaviour>().isOffScreen) {
         anim.SetTrigger(necc);
       }
 
-      if (blinker.activeSelf == x) {
+      if (blinker.activeSelf) {
         anim.SetTrigger(necc);
       }
     }

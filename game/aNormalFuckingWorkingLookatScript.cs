@@ -27,9 +27,8 @@ public class aNormalFuckingWorkingLookatScript : MonoBehaviour
         Vector3 vector = target.position - transform.position;
         Quaternion quaternion = Quaternion.LookRotation(vector);
         startingAnglesX = transform.eulerAngles.x + Mathf.DeltaAngle(transform.eulerAngles.x, quaternion.eulerAngles.x) / smoothness;
-        float t = startingAnglesX;
         Vector3 eulerAngles = transform.eulerAngles;
-        eulerAngles.x = t;
+        eulerAngles.x = startingAnglesX;
         transform.eulerAngles = eulerAngles;
     }
 }

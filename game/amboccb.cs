@@ -24,9 +24,8 @@ public class amboccb : MonoBehaviour
     {
 
 
-        bool hs = true;
         optbut scrpt = GameObject.Find("optdlyacih").GetComponent(typeof(optbut)) as optbut;
-        if (check == hs)
+        if (check)
         {
 
 

@@ -20,7 +20,6 @@ public class bloknot : MonoBehaviour
 
 
 
-        bool hs = true;
 
         // Texts appear as soon as zooming starts but are hidden only after a delay, so they stay
         // visible while the notebook slides back.
@@ -46,7 +45,7 @@ public class bloknot : MonoBehaviour
 
 
         }
-        if (isZoomed == hs)
+        if (isZoomed)
 
         {
 

@@ -16,7 +16,6 @@ public class bloknot1 : MonoBehaviour
     {
 
 
-        bool hs = true;
 
         // F5 flips the target, and the easing in Update runs every frame whichever position is
         // chosen.
@@ -29,7 +28,7 @@ public class bloknot1 : MonoBehaviour
 
 
         }
-        if (isZoomed == hs)
+        if (isZoomed)
 
         {
 

@@ -86,16 +86,14 @@ if(elevatorMoving)
 // 9 units a second, so the 10 s ride covers about 90 units at any frame rate.
 var tempY = GameObject.Find("elevoootor").transform.position.y - 9f * Time.deltaTime;
 var pos = GameObject.Find("elevoootor").transform.position;
-var temps = tempY;
-pos.y = temps;
+pos.y = tempY;
 GameObject.Find("elevoootor").transform.position = pos;
 }
 if(supergo)
 {
 var tempY1 = GameObject.Find("elevoootor").transform.position.y - 30f * Time.deltaTime;
 var pos1 = GameObject.Find("elevoootor").transform.position;
-var temps1 = tempY1;
-pos1.y = temps1;
+pos1.y = tempY1;
 GameObject.Find("elevoootor").transform.position = pos1;
 }
 }

@@ -26,7 +26,6 @@ public float distanc = 9;
 
 	public void Update()
 	{
-	bool testBool = true;
 		// Once the model is hidden, each frame steps the camera effects by fixed amounts, so how
 		// fast they change depends on frame rate.
 		if (model.GetComponent<Renderer>().enabled == false)
@@ -72,7 +71,7 @@ public float distanc = 9;
 				StartCoroutine (KillGreg ());
 			}
 
-			if (blinker.activeSelf == testBool && seen == true)
+			if (blinker.activeSelf && seen == true)
 			{
 				// Keeping the blinker active starts a new 3-second check every frame, and any
 				// check that still finds it active leads to the kill.
@@ -117,9 +116,8 @@ public float distanc = 9;
 
 	public IEnumerator WaitForBlink()
 	{
-	bool testBool = true;
 	yield return new WaitForSeconds(3);
-	if (blinker.activeSelf == testBool)
+	if (blinker.activeSelf)
 	{
 	StartCoroutine (KillGreg ());
 	}
@@ -127,9 +125,8 @@ public float distanc = 9;
 
 	public IEnumerator KillGreg()
 	{
-	bool testBool = true;
 
-	if (model.GetComponent<Renderer>().enabled == testBool)
+	if (model.GetComponent<Renderer>().enabled)
 	{
 	model.GetComponent<Renderer>().enabled = false;
 

@@ -19,7 +19,6 @@ public class extras : MonoBehaviour
     {
 
 
-        bool hs = true;
         optbut scrpt = GameObject.Find("optdlyacih").GetComponent(typeof(optbut)) as optbut;
 
         // "about" is enabled only once the extrasAbout key exists, and "tape" is always disabled.
@@ -35,7 +34,7 @@ public class extras : MonoBehaviour
 
                 activated = false;
             }
-            if (PlayerPrefs.HasKey("extrasAbout") == hs)
+            if (PlayerPrefs.HasKey("extrasAbout"))
             {
 
 

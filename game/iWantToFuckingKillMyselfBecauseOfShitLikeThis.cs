@@ -21,8 +21,7 @@ if(Input.GetKey("b"))
 	{
 	var tempPos = transform.position.y + 4;
 	var pos = transform.position;
-var temps = tempPos;
-pos.y = temps;
+pos.y = tempPos;
 transform.position = pos;
 	}
 	

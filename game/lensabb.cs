@@ -25,9 +25,8 @@ public class lensabb : MonoBehaviour
     {
 
 
-        bool hs = true;
         optbut scrpt = GameObject.Find("optdlyacih").GetComponent(typeof(optbut)) as optbut;
-        if (check == hs)
+        if (check)
         {
 
 

@@ -23,7 +23,6 @@ public class sceneswitch : MonoBehaviour
 
     public virtual void Update()
     {
-        bool flag = true;
         // Each key is checked on its own, so pressing several keys in one frame starts several
         // loads.
         if (Input.GetKeyDown("1"))
@@ -32,7 +31,7 @@ public class sceneswitch : MonoBehaviour
             // LoadSceneAsync uses Single mode by default, which replaces the loaded scenes once it
             // completes.
             async = SceneManager.LoadSceneAsync("enzb");
-            if (async.isDone == flag)
+            if (async.isDone)
             {
                 SceneManager.UnloadSceneAsync(sceneName);
             }
@@ -41,7 +40,7 @@ public class sceneswitch : MonoBehaviour
         {
             sceneName = SceneManager.GetActiveScene().name;
             async = SceneManager.LoadSceneAsync("hcz");
-            if (async.isDone == flag)
+            if (async.isDone)
             {
                 SceneManager.UnloadSceneAsync(sceneName);
             }
@@ -50,7 +49,7 @@ public class sceneswitch : MonoBehaviour
         {
             sceneName = SceneManager.GetActiveScene().name;
             async = SceneManager.LoadSceneAsync("shaft");
-            if (async.isDone == flag)
+            if (async.isDone)
             {
                 SceneManager.UnloadSceneAsync(sceneName);
             }
@@ -69,7 +68,7 @@ public class sceneswitch : MonoBehaviour
         {
             sceneName = SceneManager.GetActiveScene().name;
             async = SceneManager.LoadSceneAsync("menu");
-            if (async.isDone == flag)
+            if (async.isDone)
             {
                 print("well, isn't this fucking great");
                 SceneManager.UnloadSceneAsync(sceneName);
@@ -83,7 +82,7 @@ public class sceneswitch : MonoBehaviour
         }
         sceneName = SceneManager.GetActiveScene().name;
         async = SceneManager.LoadSceneAsync("ez/sd");
-        if (async.isDone == flag)
+        if (async.isDone)
         {
             SceneManager.UnloadSceneAsync(sceneName);
         }

@@ -31,7 +31,6 @@ public class sculpbehaviour : MonoBehaviour
 
     public virtual void Update()
     {
-        bool flag = true;
         // Within 30 units the enemy obeys the sight and blink rules. Beyond that it wanders freely
         // whether or not it is seen.
         float num = Vector3.Distance(target.position, transform.position);
@@ -81,7 +80,7 @@ public class sculpbehaviour : MonoBehaviour
             }
             // This check is separate from the else-if. A blink moves the enemy even while it is
             // seen, and it pushes twice in a frame when it is also off screen.
-            if (blinker.activeSelf == flag)
+            if (blinker.activeSelf)
             {
                 Body.AddForce(transform.forward * thrust);
                 transform.LookAt(new Vector3(target.position.x, transform.position.y, target.position.z));

@@ -32,9 +32,8 @@ public class smmob : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool flag = true;
 		optbut optSc = (optbut)GameObject.Find("optdlyacih").GetComponent(typeof(optbut));
-		if (check == flag)
+		if (check)
 		{
 			if (shown != yes) GetComponent<Renderer>().material = shown = yes;
 			optSc.smmou = true;

@@ -20,7 +20,6 @@ public class windb : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		optbut component = (optbut)GameObject.Find("optdlyacih").GetComponent(typeof(optbut));
 		// The indicator reads the real Screen.fullScreen every frame, so it also follows changes
 		// made elsewhere. yes means windowed.
@@ -28,7 +27,7 @@ public class windb : MonoBehaviour
 		{
 			if (shown != yes) GetComponent<Renderer>().material = shown = yes;
 		}
-		if (Screen.fullScreen == flag)
+		if (Screen.fullScreen)
 		{
 			if (shown != OffMaterial) GetComponent<Renderer>().material = shown = OffMaterial;
 		}
