@@ -32,15 +32,15 @@ public class AI : MonoBehaviour
 
 	public virtual void Start()
 	{
-		target = ((UnityEngine.GameObject)UnityEngine.GameObject.FindWithTag(@"Player")).transform;
+		target = GameObject.FindWithTag("Player").transform;
 		// The GameObject name must match exactly for AISpyDetect to be found.
-		targetScript = ((AISpyDetect)UnityEngine.GameObject.Find(@"Exact name of where the detect script is attached").GetComponent(@"AISpyDetect"));
+		targetScript = (AISpyDetect)GameObject.Find("Exact name of where the detect script is attached").GetComponent("AISpyDetect");
 	}
 
 	public virtual void Update()
 	{
 		// Truncated to whole units, so 4.9 counts as 4 against safeDistance.
-		CurDistance = ((int)UnityEngine.Vector3.Distance((UnityEngine.Vector3)target.position, ((Component)this).transform.position));
+		CurDistance = (int)Vector3.Distance(target.position, transform.position);
 		// Unspotted, it trails only while the detector reports it behind the player, holding off
 		// at safeDistance; once spotted it closes to closestDistance.
 		if (!isSpotted)
@@ -49,10 +49,10 @@ public class AI : MonoBehaviour
 			{
 				if (CurDistance > safeDistance)
 				{
-					if (((int)CurDistance) < ((int)maxDistance))
+					if (CurDistance < maxDistance)
 					{
-						((Component)this).transform.LookAt((UnityEngine.Vector3)target.position);
-						((Component)this).transform.position = ((Component)this).transform.position + (UnityEngine.Vector3)((UnityEngine.Vector3)((UnityEngine.Vector3)((Component)this.transform).transform.forward * (float)moveSpeed) * UnityEngine.Time.deltaTime);
+						transform.LookAt(target.position);
+						transform.position = transform.position + transform.forward * moveSpeed * Time.deltaTime;
 					}
 				}
 			}
@@ -61,22 +61,22 @@ public class AI : MonoBehaviour
 		{
 			if (CurDistance > closestDistance)
 			{
-				if (((int)CurDistance) < ((int)maxDistance))
+				if (CurDistance < maxDistance)
 				{
-					((Component)this).transform.LookAt((UnityEngine.Vector3)target.position);
-					((Component)this).transform.position = ((Component)this).transform.position + (UnityEngine.Vector3)((UnityEngine.Vector3)((UnityEngine.Vector3)((Component)this.transform).transform.forward * (float)moveSpeed) * UnityEngine.Time.deltaTime);
+					transform.LookAt(target.position);
+					transform.position = transform.position + transform.forward * moveSpeed * Time.deltaTime;
 				}
 			}
 		}
 		// Any damage within range marks it spotted; only going beyond maxDistance clears that.
-		if (((int)AIHealth) < 100)
+		if (AIHealth < 100)
 		{
-			if (((int)CurDistance) < ((int)maxDistance))
+			if (CurDistance < maxDistance)
 			{
 				isSpotted = true;
 			}
 		}
-		if (((int)CurDistance) > ((int)maxDistance))
+		if (CurDistance > maxDistance)
 		{
 			isSpotted = false;
 		}

@@ -17,17 +17,17 @@ public class AISpyDetect : MonoBehaviour
 	public virtual void Awake()
 	{
 		// Only one object tagged AISpy is tracked.
-		target = ((UnityEngine.GameObject)UnityEngine.GameObject.FindWithTag(@"AISpy")).transform;
+		target = GameObject.FindWithTag("AISpy").transform;
 	}
 
 	public virtual void Update()
 	{
-		UnityEngine.Vector3 forward = (UnityEngine.Vector3)((UnityEngine.Vector3)((Component)this.transform).transform.forward);
-		UnityEngine.Vector3 v = (UnityEngine.Vector3)((UnityEngine.Vector3)(target.position - ((Component)this).transform.position));
+		Vector3 forward = transform.forward;
+		Vector3 toSpy = target.position - transform.position;
 		// Angle from this object's forward to the spy; at 90 degrees or more the spy is beside or
 		// behind, so following is allowed.
-		float num = UnityEngine.Vector3.Angle((UnityEngine.Vector3)v, (UnityEngine.Vector3)forward);
-		if ((float)num >= (float)90)
+		float angle = Vector3.Angle(toSpy, forward);
+		if (angle >= 90)
 		{
 			CanFollowTarget = true;
 		}

@@ -14,8 +14,8 @@ public class DelayedAnimationTrigger : MonoBehaviour
 	public virtual IEnumerator Start()
 	{
 		// Start runs once per component, so the trigger fires a single time, 56 s in.
-		yield return new WaitForSeconds((float)56);
-		((Component)this).GetComponent<Animator>().SetTrigger(Animator.StringToHash("3001"));
+		yield return new WaitForSeconds(56);
+		GetComponent<Animator>().SetTrigger(Animator.StringToHash("3001"));
 	}
 
 	public virtual void Main()

@@ -15,9 +15,9 @@ public class DelayedAudioAnimationPlayer : MonoBehaviour
 	{
 		// After 3 s, the AudioSource and legacy Animation start together, and both components must
 		// exist.
-		yield return new WaitForSeconds((float)3);
-		((Component)this).GetComponent<AudioSource>().Play();
-		((Component)this).GetComponent<Animation>().Play();
+		yield return new WaitForSeconds(3);
+		GetComponent<AudioSource>().Play();
+		GetComponent<Animation>().Play();
 	}
 
 	public virtual void Main()

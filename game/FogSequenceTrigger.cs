@@ -27,9 +27,9 @@ public class FogSequenceTrigger : MonoBehaviour
             // Timeline from entry: the teleport and fog change happen at 2.6 s, and the sound
             // plays at 5.0 s.
             yield return new WaitForSeconds(2.6f);
-            GameObject.FindWithTag("Player").transform.position = new Vector3((float)(-188), (float)0, (float)(-58));
+            GameObject.FindWithTag("Player").transform.position = new Vector3(-188, 0, -58);
             RandomSound.enabled = false;
-            RenderSettings.fogEndDistance = (float)10;
+            RenderSettings.fogEndDistance = 10;
             yield return new WaitForSeconds(2.4f);
             GetComponent<AudioSource>().Play();
         }

@@ -24,6 +24,6 @@ public class ForwardMover : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		((Component)this).transform.position = ((Component)this).transform.position + (UnityEngine.Vector3)((UnityEngine.Vector3)((UnityEngine.Vector3)((Component)this.transform).transform.forward * (float)MoveSpeed) * UnityEngine.Time.deltaTime);
+		transform.position = transform.position + transform.forward * MoveSpeed * Time.deltaTime;
 	}
 }

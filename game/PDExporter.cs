@@ -39,12 +39,12 @@ public class PDExporter : MonoBehaviour
             // turning from other scripts for about two seconds.
             on = true;
             GameObject.FindWithTag("Player").transform.position = destination;
-            GameObject.FindWithTag("Player").transform.eulerAngles = new Vector3((float)0, (float)90, (float)0);
+            GameObject.FindWithTag("Player").transform.eulerAngles = new Vector3(0, 90, 0);
             yield return new WaitForSeconds(0.1f);
             GetComponent<AudioSource>().Play();
-            yield return new WaitForSeconds((float)2);
+            yield return new WaitForSeconds(2);
             on = false;
-            yield return new WaitForSeconds((float)33);
+            yield return new WaitForSeconds(33);
             ((AnimationHandler1)GameObject.FindWithTag("Player").GetComponent(typeof(AnimationHandler1))).stage = 2;
             GameObject.FindWithTag("Objective").GetComponent<TextMesh>().text = "GO TO THE BROKEN ELEVATOR\nSHAFT";
             GameObject.Find("Otvechator").GetComponent<AudioSource>().Play();
@@ -63,7 +63,7 @@ public class PDExporter : MonoBehaviour
             // The random sound is re-enabled every frame during the lock, so anything that turns
             // it off meanwhile is undone.
             RandomSound.enabled = true;
-            GameObject.FindWithTag("Player").transform.eulerAngles = new Vector3((float)0, (float)90, (float)0);
+            GameObject.FindWithTag("Player").transform.eulerAngles = new Vector3(0, 90, 0);
         }
     }
 }

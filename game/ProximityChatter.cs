@@ -20,11 +20,11 @@ public class ProximityChatter : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float num = Vector3.Distance(GameObject.FindWithTag("Player").transform.position, ((Component)this).transform.position);
+		float distance = Vector3.Distance(GameObject.FindWithTag("Player").transform.position, transform.position);
 		// Within 5 units, the character turns to look and one chatter loop starts per approach.
-		if (!(num >= (float)5))
+		if (!(distance >= 5))
 		{
-			((Component)this).GetComponent<LookatMe>().rotationRange = new Vector2((float)150, (float)0);
+			GetComponent<LookatMe>().rotationRange = new Vector2(150, 0);
 			if (!lookin)
 			{
 				lookin = true;
@@ -32,9 +32,9 @@ public class ProximityChatter : MonoBehaviour
 			}
 		}
 		// At exactly 5 units neither branch runs, so the previous state holds.
-		if (!(num <= (float)5))
+		if (!(distance <= 5))
 		{
-			((Component)this).GetComponent<LookatMe>().rotationRange = new Vector2((float)0, (float)0);
+			GetComponent<LookatMe>().rotationRange = new Vector2(0, 0);
 			lookin = false;
 		}
 	}
@@ -45,10 +45,10 @@ public class ProximityChatter : MonoBehaviour
 		while (lookin && !waitin)
 		{
 			waitin = true;
-			yield return new WaitForSeconds(UnityEngine.Random.Range((float)7, (float)16));
+			yield return new WaitForSeconds(UnityEngine.Random.Range(7f, 16f));
 			if (lookin)
 			{
-				((Component)this).GetComponent<AudioSource>().PlayOneShot(soundsToSay[UnityEngine.Random.Range(0, ((Array)soundsToSay).Length)], (float)1);
+				GetComponent<AudioSource>().PlayOneShot(soundsToSay[UnityEngine.Random.Range(0, soundsToSay.Length)], 1);
 			}
 			waitin = false;
 		}

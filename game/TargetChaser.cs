@@ -17,63 +17,62 @@ public class TargetChaser : MonoBehaviour
 	public bool isOffScreen;
 	public int wkSpd;
 	public float offscreenDotRange;
-	public UnityEngine.Animator anim;
+	public Animator anim;
 
 	public TargetChaser()
 	{
-		wkSpd = UnityEngine.Animator.StringToHash(@"animSpeed");
-		offscreenDotRange = (float)0.7;
+		wkSpd = Animator.StringToHash("animSpeed");
+		offscreenDotRange = 0.7f;
 	}
 
 	public virtual void Start()
 	{
-		anim = ((UnityEngine.Animator)((Component)this).GetComponent<UnityEngine.Animator>());
+		anim = GetComponent<Animator>();
 	}
 
 	public virtual void Update()
 	{
-		float num = UnityEngine.Vector3.Distance((UnityEngine.Vector3)target.position, ((Component)this).transform.position);
-		UnityEngine.Vector3 a = default(UnityEngine.Vector3);
+		float distance = Vector3.Distance(target.position, transform.position);
 		// Within 30 units it advances only while outside the target's view; farther out it
 		// wanders.
-		if ((float)num < (float)30)
+		if (distance < 30)
 		{
 			CheckIfOffScreen();
 			if (isOffScreen)
 			{
-				anim.SetFloat(wkSpd, (float)1);
-				((Component)this).transform.LookAt(new UnityEngine.Vector3((float)target.position.x, (float)((Component)this).transform.position.y, (float)target.position.z));
-				rb.AddForce((UnityEngine.Vector3)((UnityEngine.Vector3)((Component)this.transform).transform.forward * thrust));
+				anim.SetFloat(wkSpd, 1);
+				transform.LookAt(new Vector3(target.position.x, transform.position.y, target.position.z));
+				rb.AddForce(transform.forward * thrust);
 			}
 			else
 			{
-				anim.SetFloat(wkSpd, (float)0);
+				anim.SetFloat(wkSpd, 0);
 				// Zeroing velocity stops it the moment it is seen, cancelling momentum from
 				// earlier forces.
-				rb.velocity = UnityEngine.Vector3.zero;
+				rb.velocity = Vector3.zero;
 			}
 		}
 		else
 		{
-			float num2 = UnityEngine.Random.value;
-			rb.AddForce((UnityEngine.Vector3)((UnityEngine.Vector3)((Component)this.transform).transform.forward * thrust));
+			float roll = UnityEngine.Random.value;
+			rb.AddForce(transform.forward * thrust);
 			// Roughly one frame in ten it turns by a random yaw.
-			if ((float)num2 > (float)0.9)
+			if (roll > 0.9f)
 			{
-				a = new UnityEngine.Vector3((float)0, (float)UnityEngine.Random.Range(-359, 359), (float)0);
-				((Component)this).transform.Rotate(a);
+				Vector3 turn = new Vector3(0, UnityEngine.Random.Range(-359, 359), 0);
+				transform.Rotate(turn);
 			}
 		}
 	}
 
 	public virtual void CheckIfOffScreen()
 	{
-		UnityEngine.Vector3 a = (UnityEngine.Vector3)((UnityEngine.Vector3)((Component)this.target).transform.forward).normalized;
-		UnityEngine.Vector3 a_2 = (UnityEngine.Vector3)((UnityEngine.Vector3)(((Component)this).transform.position - (UnityEngine.Vector3)target.position)).normalized;
-		float num = UnityEngine.Vector3.Dot((UnityEngine.Vector3)a, (UnityEngine.Vector3)a_2);
+		Vector3 fwd = target.forward.normalized;
+		Vector3 toChaser = (transform.position - target.position).normalized;
+		float dot = Vector3.Dot(fwd, toChaser);
 		// A dot of 0.7 or more means within about 45 degrees of where the target faces, so it
 		// counts as seen.
-		if ((float)num >= (float)offscreenDotRange)
+		if (dot >= offscreenDotRange)
 		{
 			isOffScreen = false;
 		}

@@ -11,7 +11,7 @@ using UnityScript.Lang;
 [System.Serializable]
 public class WalkAnimation : MonoBehaviour
 {
-	public UnityEngine.Animator anim;
+	public Animator anim;
 	public int isWalking;
 	public int isGrabbing;
 
@@ -19,13 +19,13 @@ public class WalkAnimation : MonoBehaviour
 	{
 		// Hashed once so SetBool skips string lookups; these names must match the Animator's
 		// parameters.
-		isWalking = UnityEngine.Animator.StringToHash(@"walking");
-		isGrabbing = UnityEngine.Animator.StringToHash(@"Walkinghand");
+		isWalking = Animator.StringToHash("walking");
+		isGrabbing = Animator.StringToHash("Walkinghand");
 	}
 
 	public virtual void Start()
 	{
-		anim = ((UnityEngine.Animator)(((Component)this).GetComponent("Animator") as UnityEngine.Animator));
+		anim = GetComponent("Animator") as Animator;
 	}
 
 	// Called every frame that the collider continues to stay trigger

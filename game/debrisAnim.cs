@@ -21,20 +21,20 @@ public class debrisAnim : MonoBehaviour
 	public virtual IEnumerator Start()
 	{
 		int i = 0;
-		Sprite[] array = sprites;
-		int num = ((Array)array).Length;
-		while (i < num)
+		Sprite[] frames = sprites;
+		int count = frames.Length;
+		while (i < count)
 		{
-			((Component)this).GetComponent<Image>().sprite = array[i];
+			GetComponent<Image>().sprite = frames[i];
 			// Showing FinalSprite also destroys toDestr after an extra 0.1 s, and playback then
 			// continues.
-			if ((UnityEngine.Object)array[i] == (UnityEngine.Object)FinalSprite)
+			if (frames[i] == FinalSprite)
 			{
-				yield return new WaitForSeconds((float)0.1);
+				yield return new WaitForSeconds(0.1f);
 				UnityEngine.Object.Destroy(toDestr);
 			}
 			// Each sprite holds for 0.1 s.
-			yield return new WaitForSeconds((float)0.1);
+			yield return new WaitForSeconds(0.1f);
 			i++;
 		}
 	}

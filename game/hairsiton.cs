@@ -18,11 +18,11 @@ public class hairsiton : MonoBehaviour
 		{
 			// Eases toward the fixed seat point. Each frame covers 3*deltaTime of the gap, about
 			// 5% at 60 fps.
-			GameObject.FindWithTag("Player").transform.position = Vector3.Lerp(GameObject.FindWithTag("Player").transform.position, new Vector3((float)419.2, (float)22, (float)264.1), Time.deltaTime * (float)3);
+			GameObject.FindWithTag("Player").transform.position = Vector3.Lerp(GameObject.FindWithTag("Player").transform.position, new Vector3(419.2f, 22, 264.1f), Time.deltaTime * 3);
 			// Yaw moves a third of the way to 165 each frame. For example, from 15 it goes to 65.
-			float num = GameObject.FindWithTag("Player").transform.eulerAngles.y + (-GameObject.FindWithTag("Player").transform.eulerAngles.y + (float)165) / (float)3;
+			float yaw = GameObject.FindWithTag("Player").transform.eulerAngles.y + (-GameObject.FindWithTag("Player").transform.eulerAngles.y + 165) / 3;
 			Vector3 eulerAngles = GameObject.FindWithTag("Player").transform.eulerAngles;
-			eulerAngles.y = num;
+			eulerAngles.y = yaw;
 			GameObject.FindWithTag("Player").transform.eulerAngles = eulerAngles;
 		}
 	}
@@ -30,9 +30,9 @@ public class hairsiton : MonoBehaviour
 	public virtual void OnTriggerStay(Collider other)
 	{
 		// fuck latches, so both animation triggers fire only on the first contact.
-		if (((Component)other).gameObject.tag == "Player" && !fuck)
+		if (other.gameObject.tag == "Player" && !fuck)
 		{
-			((Component)this).GetComponent<Animator>().SetTrigger(Animator.StringToHash("dothemario"));
+			GetComponent<Animator>().SetTrigger(Animator.StringToHash("dothemario"));
 			GameObject.FindWithTag("Player").GetComponent<Animator>().SetTrigger(Animator.StringToHash("may"));
 			fuck = true;
 		}

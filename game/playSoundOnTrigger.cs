@@ -15,12 +15,12 @@ public class playSoundOnTrigger : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		if (((Component)other).gameObject.tag == "Player" && !didThat)
+		if (other.gameObject.tag == "Player" && !didThat)
 		{
 			// didThat latches, so the sound plays only on the first player entry, even after
 			// leaving the trigger.
 			didThat = true;
-			((Component)this).GetComponent<AudioSource>().Play();
+			GetComponent<AudioSource>().Play();
 		}
 	}
 

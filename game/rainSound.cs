@@ -14,14 +14,14 @@ using UnityScript.Lang;
 public class rainSound : MonoBehaviour
 {
 	public bool inth;
-	public UnityEngine.AudioSource moosic;
+	public AudioSource moosic;
 
 	// Use this for initialization
 	public virtual IEnumerator Start()
 	{
 		inth = true;
 		// Rain starts muted; after 55 seconds it fades in whatever the trigger state.
-		yield return (object)new WaitForSeconds((float)55);
+		yield return new WaitForSeconds(55);
 		inth = false;
 		yield break;
 	}

@@ -24,7 +24,7 @@ public class sasha : MonoBehaviour
         if (other.gameObject.tag == "Player")
         {
             agent.GetComponent<UnityEngine.AI.NavMeshAgent>().destination = target.position;
-            yield return new WaitForSeconds((float)3);
+            yield return new WaitForSeconds(3);
             UnityEngine.Object.Destroy(agent);
         }
         yield break;

@@ -33,17 +33,17 @@ public class sculpbehaviour : MonoBehaviour
     {
         // Within 30 units the enemy obeys the sight and blink rules. Beyond that it wanders freely
         // whether or not it is seen.
-        float num = Vector3.Distance(target.position, transform.position);
-        if ((double)num >= (double)30)
+        float distance = Vector3.Distance(target.position, transform.position);
+        if (distance >= 30)
         {
-            float num2 = UnityEngine.Random.value;
+            float roll = UnityEngine.Random.value;
             Body.AddForce(transform.forward * thrust);
             // There is about a 10% chance per frame to turn to a random yaw between -359 and 358
             // degrees.
-            if ((double)num2 > (double)0.9)
+            if (roll > 0.9)
             {
-                Vector3 vector = new Vector3((float)0, (float)UnityEngine.Random.Range(-359, 359), (float)0);
-                transform.Rotate(vector);
+                Vector3 turn = new Vector3(0, UnityEngine.Random.Range(-359, 359), 0);
+                transform.Rotate(turn);
                 model.GetComponent<Animator>().enabled = true;
                 ((MonoBehaviour)modelHead.GetComponent("LookatTarget")).enabled = true;
             }
@@ -60,7 +60,7 @@ public class sculpbehaviour : MonoBehaviour
                 // The body turns only around Y toward the target. The model gets a random offset,
                 // such as -4 to 3 units.
                 transform.LookAt(new Vector3(target.position.x, transform.position.y, target.position.z));
-                model.transform.LookAt(new Vector3(target.position.x + (float)UnityEngine.Random.Range(-4, 4), transform.position.y, target.position.z + (float)UnityEngine.Random.Range(-4, 4)));
+                model.transform.LookAt(new Vector3(target.position.x + UnityEngine.Random.Range(-4, 4), transform.position.y, target.position.z + UnityEngine.Random.Range(-4, 4)));
                 Body.AddForce(transform.forward * thrust);
                 model.GetComponent<Animator>().enabled = true;
                 ((MonoBehaviour)modelHead.GetComponent("LookatTarget")).enabled = true;
@@ -84,7 +84,7 @@ public class sculpbehaviour : MonoBehaviour
             {
                 Body.AddForce(transform.forward * thrust);
                 transform.LookAt(new Vector3(target.position.x, transform.position.y, target.position.z));
-                model.transform.LookAt(new Vector3(target.position.x + (float)UnityEngine.Random.Range(-4, 4), transform.position.y, target.position.z + (float)UnityEngine.Random.Range(-2, 2)));
+                model.transform.LookAt(new Vector3(target.position.x + UnityEngine.Random.Range(-4, 4), transform.position.y, target.position.z + UnityEngine.Random.Range(-2, 2)));
                 model.GetComponent<Animator>().enabled = true;
                 ((MonoBehaviour)modelHead.GetComponent("LookatTarget")).enabled = true;
                 if (!audioSource.isPlaying)
@@ -110,11 +110,11 @@ public class sculpbehaviour : MonoBehaviour
     /// </summary>
     public virtual void CheckIfOffScreen()
     {
-        Vector3 vector = target.forward.normalized;
+        Vector3 fwd = target.forward.normalized;
         // The direction includes height, so a large vertical offset also lowers the dot product.
-        Vector3 vector2 = (transform.position - target.position).normalized;
-        float num = Vector3.Dot(vector, vector2);
-        if ((double)num < (double)offscreenDotRange)
+        Vector3 toStatue = (transform.position - target.position).normalized;
+        float dot = Vector3.Dot(fwd, toStatue);
+        if (dot < offscreenDotRange)
         {
             isOffScreen = true;
         }

@@ -17,7 +17,7 @@ public class setobjective : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		((Component)this).GetComponent<TextMesh>().text = objective.text;
+		GetComponent<TextMesh>().text = objective.text;
 	}
 
 	public virtual void Main()

@@ -15,7 +15,7 @@ public class sinTest : MonoBehaviour
 	public virtual void Update()
 	{
 		// Dividing by 57.295 converts degrees to radians, so a yaw of 60 gives 0.5.
-		seenoos = Mathf.Cos(((Component)this).transform.eulerAngles.y / 57.295f);
+		seenoos = Mathf.Cos(transform.eulerAngles.y / 57.295f);
 	}
 
 	public virtual void Main()

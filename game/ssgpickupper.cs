@@ -14,12 +14,12 @@ public class ssgpickupper : MonoBehaviour
 
 	public virtual void OnTriggerStay(Collider other)
 	{
-		if (((Component)other).gameObject.tag == "Player")
+		if (other.gameObject.tag == "Player")
 		{
 			WeaponObject.SetActive(true);
 			// Destroy applies at the end of the frame, so the pickup disappears after the first
 			// player contact.
-			UnityEngine.Object.Destroy(((Component)this).gameObject);
+			UnityEngine.Object.Destroy(gameObject);
 		}
 	}
 

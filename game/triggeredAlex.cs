@@ -36,7 +36,7 @@ public class triggeredAlex : MonoBehaviour
 
 	public virtual IEnumerator Start()
 	{
-		yield return new WaitForSeconds((float)0.51);
+		yield return new WaitForSeconds(0.51f);
 		// Stage 2 or above means the cutscene has already played, so skip it and set up the state
 		// it leaves behind.
 		if (!(((AnimationHandler1)GameObject.FindWithTag("Player").GetComponent(typeof(AnimationHandler1))).stage < 2))
@@ -46,56 +46,56 @@ public class triggeredAlex : MonoBehaviour
 			GameObject.FindWithTag("Objective").GetComponent<TextMesh>().text = "GET TO SCP-079 IN THE\nHEAVY CONTAINMENT ZONE";
 			statuya.SetActive(false);
 			doorES.SetActive(false);
-			PlayerPrefs.SetFloat("extrasAbout", (float)0);
+			PlayerPrefs.SetFloat("extrasAbout", 0);
 			hczLever.SetActive(true);
 		}
 	}
 
 	public virtual IEnumerator OnTriggerStay(Collider other)
 	{
-		if (!IsTriggered && ((Component)other).gameObject.tag == "Player")
+		if (!IsTriggered && other.gameObject.tag == "Player")
 		{
 			anim.SetTrigger(Animator.StringToHash("alexkick"));
 			alex.SetActive(true);
 			// This is set before the first yield. Without it, every physics step spent inside the
 			// trigger would start another copy of this sequence.
 			IsTriggered = true;
-			yield return new WaitForSeconds((float)7);
-			GameObject.FindWithTag("Player").transform.position = new Vector3((float)60, (float)2.5, (float)-0.5);
-			GameObject.FindWithTag("Player").transform.rotation = Quaternion.Euler((float)0, (float)0, (float)0);
-			alex.transform.rotation = Quaternion.Euler((float)0, (float)180, (float)0);
-			alex.transform.position = new Vector3((float)60.5, (float)2.25, (float)2);
+			yield return new WaitForSeconds(7);
+			GameObject.FindWithTag("Player").transform.position = new Vector3(60, 2.5f, -0.5f);
+			GameObject.FindWithTag("Player").transform.rotation = Quaternion.Euler(0, 0, 0);
+			alex.transform.rotation = Quaternion.Euler(0, 180, 0);
+			alex.transform.position = new Vector3(60.5f, 2.25f, 2);
 			alex.GetComponent<Animator>().SetTrigger(Animator.StringToHash("alextalk"));
 			anim.SetTrigger(Animator.StringToHash("sittied"));
-			GameObject.FindWithTag("Player").transform.position = new Vector3((float)60, (float)2.5, (float)-0.5);
-			GameObject.FindWithTag("Player").transform.rotation = Quaternion.Euler((float)0, (float)0, (float)0);
-			alex.transform.position = new Vector3((float)60.5, (float)2.25, (float)2.5);
+			GameObject.FindWithTag("Player").transform.position = new Vector3(60, 2.5f, -0.5f);
+			GameObject.FindWithTag("Player").transform.rotation = Quaternion.Euler(0, 0, 0);
+			alex.transform.position = new Vector3(60.5f, 2.25f, 2.5f);
 			// For the next 5 seconds, LateUpdate pins the player and alex each frame, overriding
 			// the placements just made.
 			fuckingChange = true;
 			((AnimationHandler1)GameObject.FindWithTag("Player").GetComponent(typeof(AnimationHandler1))).stage = 2;
-			yield return new WaitForSeconds((float)5);
+			yield return new WaitForSeconds(5);
 			fuckingChange = false;
 			statuya.SetActive(false);
 			mtfGroup.SetActive(true);
 			doorES.SetActive(false);
 			// Summing the waits, hczLever is enabled 7+5+49.4+5.7+4+125+4 = 200.1 s after the
 			// player first enters.
-			yield return new WaitForSeconds((float)49.4);
+			yield return new WaitForSeconds(49.4f);
 			alex.GetComponent<Animator>().SetTrigger(Animator.StringToHash("run"));
-			((Component)this).GetComponent<AudioSource>().PlayOneShot(repannounc);
-			yield return new WaitForSeconds((float)5.7);
+			GetComponent<AudioSource>().PlayOneShot(repannounc);
+			yield return new WaitForSeconds(5.7f);
 			// The agent is sent to alexPoint 5.7 s after the run trigger fires.
 			alex.GetComponent<NavMeshAgent>().destination = alexPoint.position;
-			yield return new WaitForSeconds((float)4);
+			yield return new WaitForSeconds(4);
 			anim.SetTrigger(Animator.StringToHash("release"));
 			alex.SetActive(false);
-			GameObject.FindWithTag("Player").transform.position = new Vector3((float)58, (float)2.1, (float)0);
-			yield return new WaitForSeconds((float)125);
-			((Component)this).GetComponent<AudioSource>().PlayOneShot(boom);
+			GameObject.FindWithTag("Player").transform.position = new Vector3(58, 2.1f, 0);
+			yield return new WaitForSeconds(125);
+			GetComponent<AudioSource>().PlayOneShot(boom);
 			anim.SetTrigger(Animator.StringToHash("boom"));
-			PlayerPrefs.SetFloat("extrasAbout", (float)0);
-			yield return new WaitForSeconds((float)4);
+			PlayerPrefs.SetFloat("extrasAbout", 0);
+			yield return new WaitForSeconds(4);
 			GameObject.FindWithTag("Objective").GetComponent<TextMesh>().text = "GET TO SCP-079 IN THE\nHEAVY CONTAINMENT ZONE";
 			GameObject.Find("Otvechator").GetComponent<AudioSource>().Play();
 			GameObject.Find("Otvechator").GetComponent<Animator>().SetTrigger(Animator.StringToHash("object"));
@@ -111,10 +111,10 @@ public class triggeredAlex : MonoBehaviour
 	{
 		if (fuckingChange)
 		{
-			GameObject.FindWithTag("Player").transform.rotation = Quaternion.Euler((float)0, (float)0, (float)0);
-			GameObject.FindWithTag("Player").transform.position = new Vector3((float)60, (float)2.1, (float)-1.5);
-			alex.transform.rotation = Quaternion.Euler((float)0, (float)180, (float)0);
-			alex.transform.position = new Vector3((float)60.5, (float)2.25, (float)2);
+			GameObject.FindWithTag("Player").transform.rotation = Quaternion.Euler(0, 0, 0);
+			GameObject.FindWithTag("Player").transform.position = new Vector3(60, 2.1f, -1.5f);
+			alex.transform.rotation = Quaternion.Euler(0, 180, 0);
+			alex.transform.position = new Vector3(60.5f, 2.25f, 2);
 		}
 	}
 
