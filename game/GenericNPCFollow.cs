@@ -26,7 +26,7 @@ public Transform target;
 		curSpeed = curMove.magnitude / Time.deltaTime;
 		previousPosition = transform.position;
 
-		float distan = Vector3.Distance(target.position, transform.position);
+		float distance = Vector3.Distance(target.position, transform.position);
 
 		UnityEngine.AI.NavMeshAgent navMeshAgent = GetComponent<NavMeshAgent>();
 		anim.SetFloat(walkSpeedHash, curSpeed);

@@ -60,7 +60,7 @@ public class MTFBehaviour : MonoBehaviour {
 		curSpeed = curMove.magnitude / Time.deltaTime;
 		previousPosition = transform.position;
 
-		float distan = Vector3.Distance(player.transform.position, transform.position);
+		float distance = Vector3.Distance(player.transform.position, transform.position);
 
 		UnityEngine.AI.NavMeshAgent navMeshAgent = GetComponent<NavMeshAgent>();
 		anim.SetFloat(wkSpd, curSpeed);
@@ -74,7 +74,7 @@ public class MTFBehaviour : MonoBehaviour {
 
 		}
 
-	if (distan < 20) {
+	if (distance < 20) {
 		CheckIfOffScreen ();
 	// A Linecast returning false means nothing blocks the line between the two points.
 	if (isOffScreen == false && !Physics.Linecast(transformer.position, playerCenter.gameObject.transform.position))
@@ -85,7 +85,7 @@ public class MTFBehaviour : MonoBehaviour {
 			// while the source is silent.
 			GetComponent<AudioSource> ().Stop ();
 	}
- if (distan < 1)
+ if (distance < 1)
 {
 	noticed = true;
 		targetTime = 16;
@@ -200,7 +200,7 @@ if (player.GetComponent<Animator>().GetBool("Sitting") == false && player.GetCom
 
 		// Beyond 11 units a noticed guard chases at speed 3. The random waypoint and stop rolls
 		// below can replace that destination in the same frame.
-		if (distan > 11 && noticed == true)
+		if (distance > 11 && noticed == true)
 		{
 			navMeshAgent.speed = 3;
 			navMeshAgent.destination = player.transform.position;
@@ -227,7 +227,7 @@ if (player.GetComponent<Animator>().GetBool("Sitting") == false && player.GetCom
 
 		// From 20 units out the guard cannot become noticed; it wanders and the timer only runs
 		// down.
-		if (distan >= 20){
+		if (distance >= 20){
 
 			if (noticed == true) {
 				navMeshAgent.speed = 2;
@@ -299,8 +299,8 @@ public void CheckIfOffScreen()
 		// This uses the guard's own forward, so off screen means the player is outside about 45
 		// degrees of where the guard faces.
 		Vector3 fwd = transform.forward.normalized;
-		Vector3 toEnemy = (player.transform.position - transform.position).normalized;
-		float dot = Vector3.Dot(fwd, toEnemy);
+		Vector3 toPlayer = (player.transform.position - transform.position).normalized;
+		float dot = Vector3.Dot(fwd, toPlayer);
 
 		if (dot < offscreenDotRange) // Checks if the enemy is off screen based on dot measurement
 			isOffScreen = true;

@@ -5,9 +5,9 @@ public class RoomDerendering : MonoBehaviour {
 	
 	public void Update ()
 	{
-	float distanc = Vector3.Distance(GameObject.FindWithTag("Player").transform.position, transform.position);
+	float distance = Vector3.Distance(GameObject.FindWithTag("Player").transform.position, transform.position);
 
-	if (distanc > 30)
+	if (distance > 30)
 	{
 		// Only the renderer is switched off beyond 30 units; colliders and scripts keep running.
 		GetComponent<Renderer>().enabled = false;

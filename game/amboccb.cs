@@ -24,14 +24,14 @@ public class amboccb : MonoBehaviour
     {
 
 
-        optbut scrpt = GameObject.Find("optdlyacih").GetComponent(typeof(optbut)) as optbut;
+        optbut options = GameObject.Find("optdlyacih").GetComponent(typeof(optbut)) as optbut;
         if (check)
         {
 
 
             if (shown != yes) GetComponent<Renderer>().material = shown = yes;
 
-            scrpt.ambientOcclusion = true;
+            options.ambientOcclusion = true;
 
         }
         if (check == false)
@@ -40,7 +40,7 @@ public class amboccb : MonoBehaviour
 
 
             if (shown != disabledMaterial) GetComponent<Renderer>().material = shown = disabledMaterial;
-            scrpt.ambientOcclusion = false;
+            options.ambientOcclusion = false;
         }
 
 

@@ -24,14 +24,14 @@ public class bloomb : MonoBehaviour
     {
 
 
-        optbut scrpt = GameObject.Find("optdlyacih").GetComponent(typeof(optbut)) as optbut;
+        optbut options = GameObject.Find("optdlyacih").GetComponent(typeof(optbut)) as optbut;
         if (check)
         {
 
 
             if (shown != yes) GetComponent<Renderer>().material = shown = yes;
 
-            scrpt.bloom = true;
+            options.bloom = true;
 
         }
         if (check == false)
@@ -40,7 +40,7 @@ public class bloomb : MonoBehaviour
 
 
             if (shown != disabledMaterial) GetComponent<Renderer>().material = shown = disabledMaterial;
-            scrpt.bloom = false;
+            options.bloom = false;
         }
 
 

@@ -41,11 +41,11 @@ public float distanc = 9;
 			print ("THE GREAT CORN IS HERE TO CHANGE THE BLYAT");
 		}
 
-		float distan = Vector3.Distance (transform.position, playerCenter.position);
+		float distance = Vector3.Distance (transform.position, playerCenter.position);
 
 
 
-		if (distan < distanc) {
+		if (distance < distanc) {
 
 			CheckIfOffScreen ();
 				CheckIfPlayerOffScreen ();
@@ -104,8 +104,8 @@ public float distanc = 9;
 		{
 			// This tests the reverse: whether the target lies within the ghost's own view cone.
 			Vector3 fwd = transform.forward.normalized;
-			Vector3 toEnemy = (target.position - transform.position).normalized;
-			float dot = Vector3.Dot(fwd, toEnemy);
+			Vector3 toTarget = (target.position - transform.position).normalized;
+			float dot = Vector3.Dot(fwd, toTarget);
 
 			if (dot < offscreenDotRange) // Checks if the player is off screen based on dot measurement
 				playerOffScreen = true;

@@ -37,8 +37,8 @@ public void Start() {
 }
 	public void  Update() {
 	// previousPosition starts at zero, so the first frame's curSpeed can be large.
-	Vector3 tempCurSpeed = GetComponent<Transform>().position - previousPosition;
-    curSpeed = tempCurSpeed.magnitude / Time.deltaTime;
+	Vector3 curMove = GetComponent<Transform>().position - previousPosition;
+    curSpeed = curMove.magnitude / Time.deltaTime;
     previousPosition = GetComponent<Transform>().position;
 	float distance = Vector3.Distance(player.transform.position, GetComponent<Transform>().position);
 	var agent = GetComponent<NavMeshAgent>();

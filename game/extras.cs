@@ -19,7 +19,7 @@ public class extras : MonoBehaviour
     {
 
 
-        optbut scrpt = GameObject.Find("optdlyacih").GetComponent(typeof(optbut)) as optbut;
+        optbut options = GameObject.Find("optdlyacih").GetComponent(typeof(optbut)) as optbut;
 
         // "about" is enabled only once the extrasAbout key exists, and "tape" is always disabled.
         // Other types keep the activated value set in the inspector.
@@ -84,13 +84,13 @@ public class extras : MonoBehaviour
 
                 // Clearing opnd on every listed button keeps panels exclusive. Each entry needs an
                 // extras component, and if this button is listed, its own click always opens.
-                foreach (GameObject i in objects)
+                foreach (GameObject button in objects)
                 {
 
 
 
-                    extras scrpt = i.GetComponent(typeof(extras)) as extras;
-                    scrpt.opnd = false;
+                    extras listed = button.GetComponent(typeof(extras)) as extras;
+                    listed.opnd = false;
                 }
                 if (type != "delsave")
                 {

@@ -25,7 +25,7 @@ public class lensabb : MonoBehaviour
     {
 
 
-        optbut scrpt = GameObject.Find("optdlyacih").GetComponent(typeof(optbut)) as optbut;
+        optbut options = GameObject.Find("optdlyacih").GetComponent(typeof(optbut)) as optbut;
         if (check)
         {
 
@@ -33,7 +33,7 @@ public class lensabb : MonoBehaviour
 
             if (shown != yes) GetComponent<Renderer>().material = shown = yes;
 
-            scrpt.vignetting = true;
+            options.vignetting = true;
 
         }
         if (check == false)
@@ -42,7 +42,7 @@ public class lensabb : MonoBehaviour
 
 
             if (shown != disabledMaterial) GetComponent<Renderer>().material = shown = disabledMaterial;
-            scrpt.vignetting = false;
+            options.vignetting = false;
         }
 
     }

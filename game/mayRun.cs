@@ -38,7 +38,7 @@ public class mayRun : MonoBehaviour {
 		if(other.gameObject.tag == "Player"){
 			if(!didthing){
 				GetComponent<AudioSource>().Play();
-				int pltr = Animator.StringToHash("may");
+				int mayTrigger = Animator.StringToHash("may");
 				// The flag is set before the first wait, so re-entering cannot restart the run.
 				didthing = true;
 				agent.destination = target.position;
@@ -46,7 +46,7 @@ public class mayRun : MonoBehaviour {
 				// 4.0 s colNogo on.
 				yield return new WaitForSeconds(0.2f);
 
-				anim.SetTrigger(pltr);
+				anim.SetTrigger(mayTrigger);
 
 				yield return new WaitForSeconds(0.3f);
 

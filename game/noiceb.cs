@@ -32,16 +32,16 @@ public class noiceb : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		optbut optSc = (optbut)GameObject.Find("optdlyacih").GetComponent(typeof(optbut));
+		optbut options = (optbut)GameObject.Find("optdlyacih").GetComponent(typeof(optbut));
 		if (check)
 		{
 			if (shown != yes) GetComponent<Renderer>().material = shown = yes;
-			optSc.noise = true;
+			options.noise = true;
 		}
 		if (!check)
 		{
 			if (shown != OffMaterial) GetComponent<Renderer>().material = shown = OffMaterial;
-			optSc.noise = false;
+			options.noise = false;
 		}
 	}
 

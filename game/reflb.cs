@@ -32,16 +32,16 @@ public class reflb : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		optbut optSc = (optbut)GameObject.Find("optdlyacih").GetComponent(typeof(optbut));
+		optbut options = (optbut)GameObject.Find("optdlyacih").GetComponent(typeof(optbut));
 		if (check)
 		{
 			if (shown != yes) GetComponent<Renderer>().material = shown = yes;
-			optSc.eyead = true;
+			options.eyead = true;
 		}
 		if (!check)
 		{
 			if (shown != OffMaterial) GetComponent<Renderer>().material = shown = OffMaterial;
-			optSc.eyead = false;
+			options.eyead = false;
 		}
 	}
 

@@ -32,16 +32,16 @@ public class smmob : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		optbut optSc = (optbut)GameObject.Find("optdlyacih").GetComponent(typeof(optbut));
+		optbut options = (optbut)GameObject.Find("optdlyacih").GetComponent(typeof(optbut));
 		if (check)
 		{
 			if (shown != yes) GetComponent<Renderer>().material = shown = yes;
-			optSc.smmou = true;
+			options.smmou = true;
 		}
 		if (!check)
 		{
 			if (shown != OffMaterial) GetComponent<Renderer>().material = shown = OffMaterial;
-			optSc.smmou = false;
+			options.smmou = false;
 		}
 	}
 

@@ -34,9 +34,9 @@ public class ssgScript : MonoBehaviour
         anim = GetComponent<Animator>();
         // The clip assignment and pickup sound sit inside the loop, so they run once per listed
         // object and not at all when the array is empty.
-        foreach(GameObject ua in gameObjectsToDisable)
+        foreach(GameObject toDisable in gameObjectsToDisable)
         {
-            ua.SetActive(false);
+            toDisable.SetActive(false);
             deathSound.clip = DeathClip;
             GetComponent<AudioSource>().PlayOneShot(pickup);
         }
@@ -58,21 +58,21 @@ public class ssgScript : MonoBehaviour
             GetComponent<AudioSource>().PlayOneShot(ShotSound);
             shootLight.enabled = true;
             RaycastHit hit = new RaycastHit();
-            Vector3 wreckIt = GameObject.FindWithTag("Player").GetComponent<iWantToFuckingKillMyselfBecauseOfShitLikeThis>().shittery;
+            Vector3 aim = GameObject.FindWithTag("Player").GetComponent<iWantToFuckingKillMyselfBecauseOfShitLikeThis>().shittery;
      
             Ray ray = GameObject.FindWithTag("MainCamera").GetComponent<Camera>().ScreenPointToRay(Input.mousePosition);
             // Only the origin comes from the mouse ray. The direction is replaced by the player's
             // vector.
-            ray.direction = wreckIt;
+            ray.direction = aim;
             // There are six rays, each with x and z jittered by Random.value/10 - 0.05, which is
             // within ±0.05. y is unchanged. Debris spawns only on hits within myLayerMask, raised
             // or lowered by up to 0.5.
-            if(Physics.Raycast(ray.origin,new Vector3(wreckIt.x+Random.value/10-0.05f,wreckIt.y,wreckIt.z+Random.value/10-0.05f),out hit,Mathf.Infinity,myLayerMask)) Instantiate(debris,new Vector3(hit.point.x,hit.point.y+Random.value-0.5f,hit.point.z),transform.rotation);
-            if(Physics.Raycast(ray.origin,new Vector3(wreckIt.x+Random.value/10-0.05f,wreckIt.y,wreckIt.z+Random.value/10-0.05f),out hit,Mathf.Infinity,myLayerMask)) Instantiate(debris,new Vector3(hit.point.x,hit.point.y+Random.value-0.5f,hit.point.z),transform.rotation);
-            if(Physics.Raycast(ray.origin,new Vector3(wreckIt.x+Random.value/10-0.05f,wreckIt.y,wreckIt.z+Random.value/10-0.05f),out hit,Mathf.Infinity,myLayerMask)) Instantiate(debris,new Vector3(hit.point.x,hit.point.y+Random.value-0.5f,hit.point.z),transform.rotation);
-            if(Physics.Raycast(ray.origin,new Vector3(wreckIt.x+Random.value/10-0.05f,wreckIt.y,wreckIt.z+Random.value/10-0.05f),out hit,Mathf.Infinity,myLayerMask)) Instantiate(debris,new Vector3(hit.point.x,hit.point.y+Random.value-0.5f,hit.point.z),transform.rotation);
-            if(Physics.Raycast(ray.origin,new Vector3(wreckIt.x+Random.value/10-0.05f,wreckIt.y,wreckIt.z+Random.value/10-0.05f),out hit,Mathf.Infinity,myLayerMask)) Instantiate(debris,new Vector3(hit.point.x,hit.point.y+Random.value-0.5f,hit.point.z),transform.rotation);
-            if(Physics.Raycast(ray.origin,new Vector3(wreckIt.x+Random.value/10-0.05f,wreckIt.y,wreckIt.z+Random.value/10-0.05f),out hit,Mathf.Infinity,myLayerMask)) Instantiate(debris,new Vector3(hit.point.x,hit.point.y+Random.value-0.5f,hit.point.z),transform.rotation);
+            if(Physics.Raycast(ray.origin,new Vector3(aim.x+Random.value/10-0.05f,aim.y,aim.z+Random.value/10-0.05f),out hit,Mathf.Infinity,myLayerMask)) Instantiate(debris,new Vector3(hit.point.x,hit.point.y+Random.value-0.5f,hit.point.z),transform.rotation);
+            if(Physics.Raycast(ray.origin,new Vector3(aim.x+Random.value/10-0.05f,aim.y,aim.z+Random.value/10-0.05f),out hit,Mathf.Infinity,myLayerMask)) Instantiate(debris,new Vector3(hit.point.x,hit.point.y+Random.value-0.5f,hit.point.z),transform.rotation);
+            if(Physics.Raycast(ray.origin,new Vector3(aim.x+Random.value/10-0.05f,aim.y,aim.z+Random.value/10-0.05f),out hit,Mathf.Infinity,myLayerMask)) Instantiate(debris,new Vector3(hit.point.x,hit.point.y+Random.value-0.5f,hit.point.z),transform.rotation);
+            if(Physics.Raycast(ray.origin,new Vector3(aim.x+Random.value/10-0.05f,aim.y,aim.z+Random.value/10-0.05f),out hit,Mathf.Infinity,myLayerMask)) Instantiate(debris,new Vector3(hit.point.x,hit.point.y+Random.value-0.5f,hit.point.z),transform.rotation);
+            if(Physics.Raycast(ray.origin,new Vector3(aim.x+Random.value/10-0.05f,aim.y,aim.z+Random.value/10-0.05f),out hit,Mathf.Infinity,myLayerMask)) Instantiate(debris,new Vector3(hit.point.x,hit.point.y+Random.value-0.5f,hit.point.z),transform.rotation);
+            if(Physics.Raycast(ray.origin,new Vector3(aim.x+Random.value/10-0.05f,aim.y,aim.z+Random.value/10-0.05f),out hit,Mathf.Infinity,myLayerMask)) Instantiate(debris,new Vector3(hit.point.x,hit.point.y+Random.value-0.5f,hit.point.z),transform.rotation);
         }
     }
     
@@ -82,13 +82,13 @@ public class ssgScript : MonoBehaviour
     /// </summary>
     public IEnumerator Fire() 
     {
-        foreach(Sprite sprt in sprites)
+        foreach(Sprite sprite in sprites)
         {
-            GunImage.sprite = sprt;
-            if(sprt == FinalSprite) shooting = false;
-            if(sprt == sprOpen) { GetComponent<AudioSource>().PlayOneShot(OpenSound);myFuckingAss.enabled = false;}
-            if(sprt == sprLoad) GetComponent<AudioSource>().PlayOneShot(DSDBLOAD);
-            if(sprt == sprClose) GetComponent<AudioSource>().PlayOneShot(CloseSound);
+            GunImage.sprite = sprite;
+            if(sprite == FinalSprite) shooting = false;
+            if(sprite == sprOpen) { GetComponent<AudioSource>().PlayOneShot(OpenSound);myFuckingAss.enabled = false;}
+            if(sprite == sprLoad) GetComponent<AudioSource>().PlayOneShot(DSDBLOAD);
+            if(sprite == sprClose) GetComponent<AudioSource>().PlayOneShot(CloseSound);
             yield return new WaitForSeconds(0.1f);
             // This runs after the first wait, so the flash lasts 0.1 s.
             shootLight.enabled = false;

@@ -20,7 +20,7 @@ public class windb : MonoBehaviour
 
 	public virtual void Update()
 	{
-		optbut component = (optbut)GameObject.Find("optdlyacih").GetComponent(typeof(optbut));
+		optbut options = (optbut)GameObject.Find("optdlyacih").GetComponent(typeof(optbut));
 		// The indicator reads the real Screen.fullScreen every frame, so it also follows changes
 		// made elsewhere. yes means windowed.
 		if (!Screen.fullScreen)
