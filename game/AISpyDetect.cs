@@ -1,12 +1,8 @@
 using System;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
-using Boo.Lang;
-using UnityScript;
-using UnityScript.Lang;
 
 [System.Serializable]
 public class AISpyDetect : MonoBehaviour

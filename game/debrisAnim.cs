@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang;
 using UnityEngine;
 using UnityEngine.UI;
 using Object = System.Object;

@@ -1,14 +1,10 @@
 using System;
-using System.Runtime.CompilerServices;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
-using Boo.Lang;
-using UnityScript;
-using UnityScript.Lang;
 
 [System.Serializable]
 public class rainSound : MonoBehaviour

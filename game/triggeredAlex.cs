@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang;
 using UnityEngine;
 using UnityEngine.AI;
 using Object = System.Object;

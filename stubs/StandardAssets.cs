@@ -1,7 +1,6 @@
 // Stand-ins for outside code the scripts use: Unity's Standard Assets (LookatTarget, the image and
 // cinematic effects), the rain-on-camera asset (RainCameraController), and UnityScript's runtime
-// late binding (UnityRuntimeServices). Boo.Lang, Boo.Lang.Runtime and UnityScript hold no type the
-// scripts call; one empty internal type each lets their using lines compile.
+// late binding (UnityRuntimeServices).
 using System;
 using UnityEngine;
 
@@ -51,7 +50,3 @@ namespace UnityScript.Lang
             target.GetType().GetMethod(name, Type.EmptyTypes).Invoke(target, args);
     }
 }
-
-namespace UnityScript { internal static class Namespace { } }
-namespace Boo.Lang { internal static class Namespace { } }
-namespace Boo.Lang.Runtime { internal static class Namespace { } }
