@@ -25,5 +25,4 @@ public class AutoOpenDoor : MonoBehaviour {
 		else
 			anim.SetBool(	characterNearbyHash, true);
 	}
-    public virtual void Main() { }
 }

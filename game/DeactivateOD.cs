@@ -16,5 +16,4 @@ public class DeactivateOD : MonoBehaviour {
 		else
 			obj.SetActive(false);
 	}
-    public virtual void Main() { }
 }

@@ -6,18 +6,11 @@ using Object = System.Object;
 [Serializable]
 public class DelayedAnimationTrigger : MonoBehaviour
 {
-	public DelayedAnimationTrigger() : base()
-	{
-	}
 
 	public virtual IEnumerator Start()
 	{
 		// Start runs once per component, so the trigger fires a single time, 56 s in.
 		yield return new WaitForSeconds(56);
 		GetComponent<Animator>().SetTrigger(Animator.StringToHash("3001"));
-	}
-
-	public virtual void Main()
-	{
 	}
 }

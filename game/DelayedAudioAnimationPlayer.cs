@@ -6,9 +6,6 @@ using Object = System.Object;
 [Serializable]
 public class DelayedAudioAnimationPlayer : MonoBehaviour
 {
-	public DelayedAudioAnimationPlayer() : base()
-	{
-	}
 
 	public virtual IEnumerator Start()
 	{
@@ -17,9 +14,5 @@ public class DelayedAudioAnimationPlayer : MonoBehaviour
 		yield return new WaitForSeconds(3);
 		GetComponent<AudioSource>().Play();
 		GetComponent<Animation>().Play();
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -6,10 +6,6 @@ public class DoorAntiBeh : MonoBehaviour
 {
     public GameObject interactor;
 
-    public DoorAntiBeh()
-    {
-    }
-
     public virtual void OnTriggerStay(Collider other)
     {
         // The sound plays when Fire1 is pressed while the player stands inside the trigger.

@@ -147,5 +147,4 @@ public class DoorBehElev : MonoBehaviour {
 		
 		
 	}
-	public virtual void Main() { }
 }

@@ -84,5 +84,4 @@ public class DoorBehaviour : MonoBehaviour {
 		
 		
 	}
-	public virtual void Main() { }
 }

@@ -51,5 +51,4 @@ public class DoorSounds : MonoBehaviour {
 		GetComponent<AudioSource>().PlayOneShot(clips[clipIndex], 1F);
 		}
 	}
-    public virtual void Main() { }
 }

@@ -9,10 +9,6 @@ public class FogSequenceTrigger : MonoBehaviour
 
     public PlayRandomSoundFTTT RandomSound;
 
-    public FogSequenceTrigger()
-    {
-    }
-
     /// <summary>
     /// OnTriggerStay fires every physics step. The on flag starts the sequence once per object.
     /// </summary>
@@ -31,7 +27,6 @@ public class FogSequenceTrigger : MonoBehaviour
             yield return new WaitForSeconds(2.4f);
             GetComponent<AudioSource>().Play();
         }
-        yield break;
     }
 
     public virtual void LateUpdate()

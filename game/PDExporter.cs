@@ -17,10 +17,6 @@ public class PDExporter : MonoBehaviour
 
     public bool done;
 
-    public PDExporter()
-    {
-    }
-
     public virtual IEnumerator OnTriggerStay(Collider other)
     {
         // Only the first stay step runs the sequence; the player stays inside until the teleport.
@@ -51,7 +47,6 @@ public class PDExporter : MonoBehaviour
             THEFUCKINGELEVATORYOUBITCH.localPosition = new Vector3(-15.5f, -1.17f, 3.89f);
             trooger.SetActive(true);
         }
-        yield break;
     }
 
     public virtual void LateUpdate()

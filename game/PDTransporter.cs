@@ -6,10 +6,6 @@ public class PDTransporter : MonoBehaviour
 {
     public Vector3 destination;
 
-    public PDTransporter()
-    {
-    }
-
     public virtual void OnTriggerStay(Collider other)
     {
         if (other.gameObject.tag == "Player")

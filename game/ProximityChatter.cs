@@ -13,10 +13,6 @@ public class ProximityChatter : MonoBehaviour
 
 	public bool waitin;
 
-	public ProximityChatter() : base()
-	{
-	}
-
 	public virtual void Update()
 	{
 		float distance = Vector3.Distance(GameObject.FindWithTag("Player").transform.position, transform.position);
@@ -51,9 +47,5 @@ public class ProximityChatter : MonoBehaviour
 			}
 			waitin = false;
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -14,10 +14,6 @@ public class aNormalFuckingWorkingLookatScript : MonoBehaviour
 
     public float startingAnglesX;
 
-    public aNormalFuckingWorkingLookatScript()
-    {
-    }
-
     public virtual void LateUpdate()
     {
         // Each frame the pitch turns by the shortest difference divided by smoothness. For example,

@@ -9,10 +9,6 @@ public class burstsc : MonoBehaviour
 
     public bool on;
 
-    public burstsc()
-    {
-    }
-
     public virtual IEnumerator OnTriggerEnter(Collider other)
     {
         // The on flag makes the burst happen once. The smoke appears 0.05 s after the sound
@@ -24,6 +20,5 @@ public class burstsc : MonoBehaviour
             yield return new WaitForSeconds(0.05f);
             smok.SetActive(true);
         }
-        yield break;
     }
 }

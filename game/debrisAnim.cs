@@ -13,10 +13,6 @@ public class debrisAnim : MonoBehaviour
 
 	public GameObject toDestr;
 
-	public debrisAnim() : base()
-	{
-	}
-
 	public virtual IEnumerator Start()
 	{
 		int i = 0;
@@ -36,9 +32,5 @@ public class debrisAnim : MonoBehaviour
 			yield return new WaitForSeconds(0.1f);
 			i++;
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -10,10 +10,6 @@ public class enablThatShit : MonoBehaviour
 
 	public GameObject buildings;
 
-	public enablThatShit() : base()
-	{
-	}
-
 	/// <summary>
 	/// This runs on every activation. All three references must be assigned or this throws.
 	/// </summary>
@@ -22,9 +18,5 @@ public class enablThatShit : MonoBehaviour
 		toenable.SetActive(true);
 		buildings.SetActive(false);
 		car.SetActive(false);
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -7,10 +7,6 @@ public class hairsiton : MonoBehaviour
 {
 	public bool fuck;
 
-	public hairsiton() : base()
-	{
-	}
-
 	public virtual void LateUpdate()
 	{
 		if (fuck)
@@ -35,9 +31,5 @@ public class hairsiton : MonoBehaviour
 			GameObject.FindWithTag("Player").GetComponent<Animator>().SetTrigger(Animator.StringToHash("may"));
 			fuck = true;
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }

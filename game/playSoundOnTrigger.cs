@@ -7,10 +7,6 @@ public class playSoundOnTrigger : MonoBehaviour
 {
 	public bool didThat;
 
-	public playSoundOnTrigger() : base()
-	{
-	}
-
 	public virtual void OnTriggerEnter(Collider other)
 	{
 		if (other.gameObject.tag == "Player" && !didThat)
@@ -20,9 +16,5 @@ public class playSoundOnTrigger : MonoBehaviour
 			didThat = true;
 			GetComponent<AudioSource>().Play();
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }

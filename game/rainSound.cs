@@ -19,7 +19,6 @@ public class rainSound : MonoBehaviour
 		// Rain starts muted; after 55 seconds it fades in whatever the trigger state.
 		yield return new WaitForSeconds(55);
 		inth = false;
-		yield break;
 	}
 
 	// Called when the collider enters the trigger 

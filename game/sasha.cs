@@ -9,10 +9,6 @@ public class sasha : MonoBehaviour
 
     public Transform target;
 
-    public sasha()
-    {
-    }
-
     /// <summary>
     /// Runs as a coroutine. It sends the agent toward the target, then destroys the agent's whole
     /// object three seconds later.
@@ -25,6 +21,5 @@ public class sasha : MonoBehaviour
             yield return new WaitForSeconds(3);
             UnityEngine.Object.Destroy(agent);
         }
-        yield break;
     }
 }

@@ -8,10 +8,6 @@ public class sceneswitch : MonoBehaviour
 
     public AsyncOperation async;
 
-    public sceneswitch()
-    {
-    }
-
     public virtual void Awake()
     {
         // Keeps this object alive through scene loads, so the number keys keep working in every

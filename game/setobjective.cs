@@ -6,10 +6,6 @@ public class setobjective : MonoBehaviour
 {
 	public TextMesh objective;
 
-	public setobjective() : base()
-	{
-	}
-
 	/// <summary>
 	/// Every frame, copies the text of the referenced objective TextMesh onto this object's own
 	/// TextMesh.
@@ -17,9 +13,5 @@ public class setobjective : MonoBehaviour
 	public virtual void Update()
 	{
 		GetComponent<TextMesh>().text = objective.text;
-	}
-
-	public virtual void Main()
-	{
 	}
 }

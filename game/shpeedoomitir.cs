@@ -9,10 +9,6 @@ public class shpeedoomitir : MonoBehaviour
 
 	public float curSpeed;
 
-	public shpeedoomitir() : base()
-	{
-	}
-
 	public virtual void Update()
 	{
 		Vector3 move = transform.position - previousPosition;
@@ -26,9 +22,5 @@ public class shpeedoomitir : MonoBehaviour
 		Vector3 eulerAngles = transform.eulerAngles;
 		eulerAngles.z = angle;
 		transform.eulerAngles = eulerAngles;
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -4,9 +4,6 @@ using UnityEngine.SceneManagement;
 [Serializable]
 public class ssglook : MonoBehaviour
 {
-    public ssglook()
-    {
-    }
 
     public virtual void Update()
     {

@@ -7,10 +7,6 @@ public class ssgpickupper : MonoBehaviour
 {
 	public GameObject WeaponObject;
 
-	public ssgpickupper() : base()
-	{
-	}
-
 	public virtual void OnTriggerStay(Collider other)
 	{
 		if (other.gameObject.tag == "Player")
@@ -20,9 +16,5 @@ public class ssgpickupper : MonoBehaviour
 			// player contact.
 			UnityEngine.Object.Destroy(gameObject);
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }

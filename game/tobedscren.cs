@@ -4,9 +4,6 @@ using UnityEngine.SceneManagement;
 [Serializable]
 public class tobedscren : MonoBehaviour
 {
-    public tobedscren()
-    {
-    }
 
     public virtual void OnEnable()
     {

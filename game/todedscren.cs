@@ -8,10 +8,6 @@ public class todedscren : MonoBehaviour
 
     public bool loadDatShit;
 
-    public todedscren()
-    {
-    }
-
     /// <summary>
     /// Start runs after OnEnable has begun the load. This keeps the object alive until the
     /// Single-mode load finishes, so Update can still see isDone.

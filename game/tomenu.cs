@@ -4,9 +4,6 @@ using UnityEngine.SceneManagement;
 [Serializable]
 public class tomenu : MonoBehaviour
 {
-    public tomenu()
-    {
-    }
 
     public virtual void OnEnable()
     {

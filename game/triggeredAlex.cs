@@ -29,10 +29,6 @@ public class triggeredAlex : MonoBehaviour
 
 	public GameObject doorES;
 
-	public triggeredAlex() : base()
-	{
-	}
-
 	public virtual IEnumerator Start()
 	{
 		yield return new WaitForSeconds(0.51f);
@@ -115,9 +111,5 @@ public class triggeredAlex : MonoBehaviour
 			alex.transform.rotation = Quaternion.Euler(0, 180, 0);
 			alex.transform.position = new Vector3(60.5f, 2.25f, 2);
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }
