@@ -130,10 +130,7 @@ public class AnimationHandler1 : MonoBehaviour {
     }
 
     if (Input.GetKeyDown(KeyCode.F6)) {
-      var scene = new Scene();
-      string sceneName = null;
-      scene = SceneManager.GetActiveScene();
-      sceneName = scene.name;
+      string sceneName = SceneManager.GetActiveScene().name;
 
       // Nothing is saved in the ez scene; elsewhere the scene, position, facing and stage go to
       // PlayerPrefs.

@@ -17,7 +17,7 @@ public class fallvent : MonoBehaviour {
 									// the player to a fixed pose and position each frame until the
 									// scene loads.
 									if(hasTriggered){
-										GameObject.FindWithTag("Player").transform.eulerAngles = new Vector3(0f,0f,0f);
+										GameObject.FindWithTag("Player").transform.eulerAngles = Vector3.zero;
 										GameObject.FindWithTag("Player").transform.position = new Vector3(28.7f,0,-56);
 									}
 								

@@ -57,13 +57,13 @@ public class triggeredAlex : MonoBehaviour
 			IsTriggered = true;
 			yield return new WaitForSeconds(7);
 			GameObject.FindWithTag("Player").transform.position = new Vector3(60, 2.5f, -0.5f);
-			GameObject.FindWithTag("Player").transform.rotation = Quaternion.Euler(0, 0, 0);
+			GameObject.FindWithTag("Player").transform.rotation = Quaternion.identity;
 			alex.transform.rotation = Quaternion.Euler(0, 180, 0);
 			alex.transform.position = new Vector3(60.5f, 2.25f, 2);
 			alex.GetComponent<Animator>().SetTrigger(Animator.StringToHash("alextalk"));
 			anim.SetTrigger(Animator.StringToHash("sittied"));
 			GameObject.FindWithTag("Player").transform.position = new Vector3(60, 2.5f, -0.5f);
-			GameObject.FindWithTag("Player").transform.rotation = Quaternion.Euler(0, 0, 0);
+			GameObject.FindWithTag("Player").transform.rotation = Quaternion.identity;
 			alex.transform.position = new Vector3(60.5f, 2.25f, 2.5f);
 			// For the next 5 seconds, LateUpdate pins the player and alex each frame, overriding
 			// the placements just made.
@@ -106,7 +106,7 @@ public class triggeredAlex : MonoBehaviour
 	{
 		if (fuckingChange)
 		{
-			GameObject.FindWithTag("Player").transform.rotation = Quaternion.Euler(0, 0, 0);
+			GameObject.FindWithTag("Player").transform.rotation = Quaternion.identity;
 			GameObject.FindWithTag("Player").transform.position = new Vector3(60, 2.1f, -1.5f);
 			alex.transform.rotation = Quaternion.Euler(0, 180, 0);
 			alex.transform.position = new Vector3(60.5f, 2.25f, 2);
