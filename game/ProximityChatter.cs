@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using UnityEngine;
 using UnityStandardAssets.Cameras;
-using Object = System.Object;
 
 [Serializable]
 public class ProximityChatter : MonoBehaviour

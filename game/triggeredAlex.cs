@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.AI;
-using Object = System.Object;
 
 [Serializable]
 public class triggeredAlex : MonoBehaviour
